@@ -1,0 +1,45 @@
+using Data01;
+using Service;
+using Service01;
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Norlero
+{
+    public partial class myNivo1Button : myButton01<Data01.Nivo1>
+    {
+        /// <summary>
+        /// Lookup field for Nivo1 codes: the text box holds the code and the text block shows its
+        /// Opis.
+        /// </summary>
+        public myNivo1Button()
+        {
+            InitializeComponent();
+            myButton001(textBlock, this.textBox, button);
+        }
+
+        protected override Nivo1 GetObjekt()
+        {
+            // Case-insensitive match on Oznaka. The first match wins, and the result is null when
+            // nothing matches.
+            return Source.Where(n => n.Oznaka.ToUpper() == textBox.Text.ToUpper()).FirstOrDefault();
+        }
+
+
+        protected override void SetText()
+        {
+            textBox.Text = SelectedItem.Oznaka;
+            // Nivo1 shows Opis where the partner lookup shows Naziv.
+            textBlock.Text = SelectedItem.Opis;
+        }
+
+        protected override void OpenWindow01()
+        {
+            myNivo1Window mky = new myNivo1Window();
+            MyWindow = mky;
+
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Linq;
+using System.Web;
+using System.Data.Linq;
+using PomocniLibrary.Data;
+using PomocniLibrary.Tracing.Extensions;
+using Data01;
+
+namespace Service01
+{
+    /// <summary>
+    /// Lookup list of document types, sorted by description.
+    /// </summary>
+    public class TipDokumentaService
+    {
+        private WelvetiaDataContext context = new WelvetiaDataContext();
+        public IQueryable<TipDokumenta> GetAll()
+        {
+            return context.TipDokumentas.OrderBy(n => n.Opis);
+        }
+    }
+}
