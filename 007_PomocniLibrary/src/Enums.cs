@@ -19,7 +19,9 @@ namespace PomocniLibrary
         /// </summary>
         UpToDown01 = 7,
 
-        DownToUp01 = 8
+        DownToUp01 = 8,
+
+        RightAside = 9
     }
 
     public enum MoveAnimationType

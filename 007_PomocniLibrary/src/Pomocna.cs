@@ -216,7 +216,7 @@ namespace PomocniLibrary
             }
         }
 
-        static public string Error(Exception ex, string tip, string dodatno = "")
+        static public string Error(this Exception ex, string tip, string dodatno = "")
         {
             // The dodatno text sits between two fixed phrases, so an empty value leaves a double
             // space.
@@ -468,7 +468,7 @@ namespace PomocniLibrary
             return AreEqual((TimeSpan)objekt, (DateTime)vrijeme);
         }
 
-        static public bool AreEqual(string text1, string text2)
+        static public bool AreEqual(this string text1, string text2)
         {
             if (text1 != null)
                 text1 = text1.Trim();
