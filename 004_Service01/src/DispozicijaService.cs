@@ -739,7 +739,7 @@ namespace Service01
         /// </summary>
         private int GetMaxBroj(int dokumentId)
         {
-            int? novi = context.DokumentBrojs.Where(p => p.DokumentId == dokumentId).Select(p => p.Broj).Max();
+            int? novi = context.DokumentBrojs.Where(p => p.DokumentId == dokumentId).Select(p => (int?)p.Broj).Max();
             if (novi.HasValue)
             {
                 return novi.Value;

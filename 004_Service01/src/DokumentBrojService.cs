@@ -27,7 +27,7 @@ namespace Service01
         {
             var query = (from v in context.DokumentBrojs
                          where v.DokumentId == dokumentId
-                         select v.Broj).Max();
+                         select (int?)v.Broj).Max();
             if (query.HasValue)
             {
                 return query.Value;

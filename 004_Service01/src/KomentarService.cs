@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Data.Linq;
-using PomocniLibrary.Tracing.Extensions;
-using PomocniLibrary.Data;
 using Data01;
 
 namespace Service01

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Data.Linq;
-using PomocniLibrary.Data;
-using PomocniLibrary.Security;
-using PomocniLibrary.FileUtils;
-using PomocniLibrary.Tracing.Extensions;
 using Data01;
 
 namespace Service01

@@ -1,8 +1,6 @@
 using System.Linq;
 using System.Web;
 using System.Data.Linq;
-using PomocniLibrary.Tracing.Extensions;
-using PomocniLibrary.Data;
 using Data01;
 
 

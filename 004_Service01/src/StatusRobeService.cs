@@ -1,8 +1,6 @@
 using System.Linq;
 using System.Web;
 using System.Data.Linq;
-using PomocniLibrary.Data;
-using PomocniLibrary.Tracing.Extensions;
 using Data01;
 
 namespace Service01

@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Data.Linq;
-using PomocniLibrary.Data;
-using PomocniLibrary.Security;
-using PomocniLibrary.FileUtils;
 using Data01;
 
 namespace Service01
