@@ -9,7 +9,7 @@ using System.Windows.Controls.Primitives;
 
 namespace ControlLibrary
 {
-    public class Common
+    public static class Common
     {
 
         public static void Shutdown()
@@ -46,7 +46,7 @@ namespace ControlLibrary
         /// Depth-first search that returns the first descendant of type T, or null if there is
         /// none.
         /// </summary>
-        public static T GetVisualChild<T>(Visual parent) where T : Visual
+        public static T GetVisualChild<T>(this Visual parent) where T : Visual
         {
             if (parent == null) return null;
             T child = default(T);

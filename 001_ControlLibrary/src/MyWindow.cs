@@ -19,7 +19,7 @@ using System.Windows.Media.Animation;
 
 namespace ControlLibrary
 {
-    public partial class MyWindow<T> : UserControl, IWindow
+    public abstract partial class MyWindow<T> : UserControl, IWindow
         where T : class
     {
         Grid myParentGrid, myMainGrid;
