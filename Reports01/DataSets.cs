@@ -1735,6 +1735,16 @@ namespace Reports01
                 set { this["Sum02"] = value; }
             }
 
+            public bool IsCarinskaPrijavaNull()
+            {
+                return IsNull("CarinskaPrijava");
+            }
+
+            public void SetCarinskaPrijavaNull()
+            {
+                this["CarinskaPrijava"] = DBNull.Value;
+            }
+
             public void SetPakiranjeNull()
             {
                 this["Pakiranje"] = DBNull.Value;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Data01;
-using Xceed.Wpf.Toolkit.Primitives;
 using Xceed.Wpf.Toolkit;
 
 

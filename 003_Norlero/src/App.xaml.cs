@@ -42,5 +42,29 @@ namespace Norlero
 
             base.OnStartup(e);
         }
+
+        /// <summary>
+        /// Sign-in, then the location, then the main window. The application stays alive between
+        /// the dialogs (ShutdownMode is OnExplicitShutdown until the main window is shown).
+        /// </summary>
+        private void App_Startup(object sender, StartupEventArgs e)
+        {
+            if (new Prijava01().ShowDialog() != true)
+            {
+                Shutdown();
+                return;
+            }
+
+            new Mjesto001().ShowDialog();
+            if (string.IsNullOrEmpty(Norlero.Main.Mjesto01))
+            {
+                Shutdown();
+                return;
+            }
+
+            MainWindow = new Window1();
+            ShutdownMode = ShutdownMode.OnMainWindowClose;
+            MainWindow.Show();
+        }
     }
 }

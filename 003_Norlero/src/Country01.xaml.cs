@@ -472,7 +472,7 @@ namespace Norlero
                     // On success the new id is stored and the country is put at the top of the
                     // list. If Insert returns false, country becomes null so the form is treated
                     // as unsaved new input again, yet the method still reports success.
-                    if (service.Insert(country, ref obj))
+                    if (service.Insert(country, out obj))
                     {
                         country.DrzavaId = obj;
                         objekti.Insert(0, country);

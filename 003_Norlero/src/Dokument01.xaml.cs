@@ -593,7 +593,7 @@ namespace Norlero
                 if (insert)
                 {
                     int id = 0;
-                    if (service.Insert(dokument, ref id))
+                    if (service.Insert(dokument, out id))
                     {
                         dokument.DokumentId = id;
                         dokumenti.Insert(0, dokument);

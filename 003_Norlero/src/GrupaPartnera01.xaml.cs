@@ -518,7 +518,7 @@ namespace Norlero
                 if (insert)
                 {
                     int id = new int();
-                    if (service.Insert(objekt, ref id))
+                    if (service.Insert(objekt, out id))
                     {
                         objekt.GrupaPartneraId = id;
                         objekti.Insert(0, objekt);                            

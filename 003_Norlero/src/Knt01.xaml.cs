@@ -1013,7 +1013,7 @@ namespace Norlero
                     {
                         if (roba == null)
                         {
-                            ret = service.Insert01(objekt, ref KNT_Id, Main.Korisnik.KorisnikId);
+                            ret = service.Insert01(objekt, out KNT_Id, Main.Korisnik.KorisnikId);
                         }
                         else
                         {
@@ -1027,12 +1027,12 @@ namespace Norlero
                                 Volumen = roba.Volumen
                             };
 
-                            ret = service.Insert(objekt, r, ref KNT_Id, ref error, Main.Korisnik.KorisnikId);
+                            ret = service.Insert(objekt, r, out KNT_Id, ref error, Main.Korisnik.KorisnikId);
                         }
                     }
                     else
                     {
-                        ret = service.Insert01(objekt, ref KNT_Id, Main.Korisnik.KorisnikId);
+                        ret = service.Insert01(objekt, out KNT_Id, Main.Korisnik.KorisnikId);
                     }
 
                     if (ret)

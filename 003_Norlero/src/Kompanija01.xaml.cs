@@ -121,7 +121,7 @@ namespace Norlero
                 if (txtOznaka.Text.Length == 11 && string.IsNullOrWhiteSpace(txtOIB.Text))
                 {
                     string msg = string.Empty;
-                    if (Pomocna.CheckOIB(txtOznaka.Text, out msg))
+                    if (Pomocna.CheckOIB(txtOznaka.Text, ref msg))
                     {
                         txtOIB.Text = txtOznaka.Text;
                     }
@@ -723,7 +723,7 @@ namespace Norlero
             string message = string.Empty;
             if (!string.IsNullOrWhiteSpace(txtOIB.Text))
             {
-                if (!Pomocna.CheckOIB(txtOIB.Text, out message))
+                if (!Pomocna.CheckOIB(txtOIB.Text, ref message))
                 {
                     MessageBox.Show(message, "Dispozicija", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return false;

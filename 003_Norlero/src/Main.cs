@@ -9,7 +9,6 @@ using System.Data.Sql;
 using System.Windows.Threading;
 using System.Windows.Markup;
 using System.Reflection;
-using Data;
 using Data01;
 using Service01;
 using NXLasinf;
@@ -109,6 +108,20 @@ namespace Norlero
             return false;
         }
 
+        /// <summary>
+        /// Takes the signed-in user: the role flags come from the user's role, and a user who
+        /// belongs to a client (a partner or a payer group) is a company user.
+        /// </summary>
+        public static void Prijava(vw_Korisnik korisnik, string poslovniSubjekt)
+        {
+            Korisnik = korisnik;
+            PoslovniSubjekt = poslovniSubjekt;
+            IsAdmin = korisnik.RoleName == Admin;
+            IsRadnik = korisnik.RoleName == Radnik;
+            IsReadOnly = korisnik.RoleName == ReadOnly;
+            IsKompanija = korisnik.PartnerId.HasValue || korisnik.GrupaPlatiteljaId.HasValue;
+        }
+
         public static string Admin = "Administrator";
         public static string Radnik = "Operater";
         public static string ReadOnly = "Pregled";
@@ -128,6 +141,11 @@ namespace Norlero
         public static DateTime? DatumOd = null;
         public static DateTime? DatumDo = null;
         public static string Broj = null;
+
+        /// <summary>
+        /// The extra text that Pomocna.Error puts into an error message.
+        /// </summary>
+        public static string Message08 = string.Empty;
 
         public enum Vrsta
         {

@@ -5,8 +5,6 @@ using PomocniLibrary;
 using ControlLibrary;
 using System.Windows.Controls;
 using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.Toolkit.PropertyGrid;
-using Xceed.Wpf.Toolkit.PropertyGrid.Editors;
 
 namespace Norlero
 {

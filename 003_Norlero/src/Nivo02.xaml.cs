@@ -526,7 +526,7 @@ namespace Norlero
         {
             try
             {
-                if (service.Delete(nivo.Nivo1Id))
+                if (service.Delete(nivo.Nivo2Id))
                 {
                     return true;
                 }
@@ -543,7 +543,7 @@ namespace Norlero
         {
             try
             {
-                if (service.Delete(nivo.Nivo1Id))
+                if (service.Delete(nivo.Nivo2Id))
                 {
                     return true;
                 }
@@ -608,7 +608,7 @@ namespace Norlero
                     
                     if (service.Insert(nivo, out id))
                     {
-                        nivo.Nivo1Id = id;
+                        nivo.Nivo2Id = id;
                         objekti.Insert(0, nivo);
                     }
                     else

@@ -12,9 +12,6 @@ using Visibility = System.Windows.Visibility;
 using MessageBox = Xceed.Wpf.Toolkit.MessageBox;
 using PomocniLibrary;
 using System.Windows.Controls;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
-using Xceed.Wpf.Toolkit.Core.Converters;
-using Xceed.Wpf.Toolkit.PropertyGrid;
 using System.Windows.Documents;
 using System.Windows.Automation.Peers;
 

@@ -1853,7 +1853,7 @@ namespace Norlero
                 // The year and number passed here are the values from the last load or save. The
                 // new ones are inside objekt. After success, the local copies are moved forward so
                 // the next save and any number release use the stored values.
-                if (!service.Update(Main.Korisnik.KorisnikId, this.objekt, godina, this.broj, ref duplikat, ref error))
+                if (!service.Update(Main.Korisnik.KorisnikId, this.objekt, godina, this.broj, out duplikat, ref error))
                 {
                     if (!duplikat)
                         error = "Već postoji dokument sa istim brojem.";
@@ -1971,7 +1971,7 @@ namespace Norlero
 
                 // The copy goes to the case and document chosen in Predmet001. The new id comes
                 // back through objektId01.
-                return this.service.Copy(Zatvorena(), Main.Korisnik.KorisnikId, this.objekt.DispozicijaId, this.dokumentId001, this.predmetId, ref objektId01, ref error);
+                return this.service.Copy(Zatvorena(), Main.Korisnik.KorisnikId, this.objekt.DispozicijaId, this.dokumentId001, this.predmetId, out objektId01, ref error);
             }
             catch (Exception ex)
             {
@@ -2563,7 +2563,7 @@ namespace Norlero
             else
             {
                 Service01.PredmetService predmetService = new Service01.PredmetService();
-                Data01.Predmet item11 = predmetService.GetByID(objekt.PredmetId);
+                Data01.vw_Predmet item11 = predmetService.GetByID(objekt.PredmetId);
 
                 // A case with status 2 blocks reopening.
                 if (item11.Status == 2)

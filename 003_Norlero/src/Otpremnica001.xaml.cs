@@ -141,7 +141,7 @@ namespace Norlero
         public bool Closing()
         {
             // Unless IsRadnik001 holds, leaving is allowed without asking about unsaved changes.
-            if (!Main.IsRadnik001(saveMessage: false))
+            if (!Main.IsRadnik001(false))
                 return true;
 
             if (null != window)

@@ -540,7 +540,7 @@ namespace Norlero
                 if (insert)
                 {
                     int id = 0;
-                    if (service.Insert(predmet, ref id))
+                    if (service.Insert(predmet, out id))
                     {
                         predmet.PredmetId = id;
                         // New cases go to the top of the list, matching where

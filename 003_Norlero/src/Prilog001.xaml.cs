@@ -568,7 +568,7 @@ namespace Norlero
                 {
                     int prilogId = 0;
                     this.objekt.DispozicijaId = this.dispozicijaId;
-                    save = service.Insert(this.objekt, ref prilogId, Main.Korisnik.KorisnikId);
+                    save = service.Insert(this.objekt, out prilogId, Main.Korisnik.KorisnikId);
 
                     int count = this.objekti.Count;
 

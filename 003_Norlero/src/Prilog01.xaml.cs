@@ -537,7 +537,7 @@ namespace Norlero
                     // The service returns the new key through prilogId, and it is copied onto the
                     // object before the object is added to the list.
                     int prilogId = 0;
-                    if (service.Insert(prilog, ref prilogId))
+                    if (service.Insert(prilog, out prilogId))
                     {
                         prilog.PrilogId = prilogId;
                         // The new entry is put first in the list, so after the refresh it appears

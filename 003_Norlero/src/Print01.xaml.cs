@@ -16,7 +16,6 @@ using Reports01;
 using PomocniLibrary;
 using Entities01;
 
-using CrystalDecisions.Shared;
 using ControlLibrary;
 using Norlero.myReports;
 using Norlero.myReports.Roba01;
@@ -961,7 +960,7 @@ namespace Norlero
 
         void btnView_Click(object sender, RoutedEventArgs e)
         {
-            MainWindow gl = Application.Current.MainWindow as MainWindow;
+            Window1 gl = Application.Current.MainWindow as Window1;
         }
 
         private void dateDatumOd_SelectedDateChanged(object sender, SelectionChangedEventArgs e)

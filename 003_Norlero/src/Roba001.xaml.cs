@@ -635,7 +635,7 @@ namespace Norlero
                 if (insert)
                 {
                     int insertId = 0;
-                    if (service.Insert(objekt, ref insertId))
+                    if (service.Insert(objekt, out insertId))
                     {
                         objekt.SmjerRobeId = insertId;
                         // Index 0 puts the new entry at the top of the grid once

@@ -695,7 +695,7 @@ namespace Norlero
                 {
                     int id = 0;
                     objekt.DispozicijaId = dispozicijaId;
-                    if (service.Insert(objekt, ref id, roba, Main.Korisnik.KorisnikId))
+                    if (service.Insert(objekt, out id, roba, Main.Korisnik.KorisnikId))
                     {
                         objekt.RobaId = id;
                         // The new line is appended after the current totals row;

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using System.ComponentModel;
 using System.Windows.Media;
 using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 using System.Windows.Media.Animation;
 using Service01;
 using Data01;
@@ -639,7 +638,7 @@ namespace Norlero
                     // The new entry is added to the list only after the service returns its id. On
                     // failure status is reset to null, so the entry is treated as new again on the
                     // next save.
-                    if(service.Insert(status, ref statusDokumentaId))
+                    if(service.Insert(status, out statusDokumentaId))
                     {
                         status.StatusDokumentaId = statusDokumentaId;
                         this.statusi.Insert(0, status);

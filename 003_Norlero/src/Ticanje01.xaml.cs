@@ -491,7 +491,7 @@ namespace Norlero
                     int id = 0;
                     // On a successful insert the new id is written into the object and it is put
                     // first in the list, at index 0, which matches the row the grid shows.
-                    if (service.Insert(objekt, ref id)) 
+                    if (service.Insert(objekt, out id)) 
                     { objekt.TicanjeId = id; objekti.Insert(0, objekt);  }
                     else { objekt = null;}
                 }

@@ -461,7 +461,7 @@ namespace Norlero
                 if (insert)
                 {
                     var id = 0;
-                    if (service.Insert(objekt, ref id))
+                    if (service.Insert(objekt, out id))
                     {
                         objekt.VrstaPakiranjaId = id;
                         objekti.Insert(0, objekt);

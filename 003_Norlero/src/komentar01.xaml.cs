@@ -4,10 +4,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Data01;
-using Entities;
 using PomocniLibrary;
 using Service01;
-using Service;
 
 namespace Norlero
 {

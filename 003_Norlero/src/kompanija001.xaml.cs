@@ -550,7 +550,7 @@ namespace Norlero
                     // The service receives the company id as the contract's PartnerId.
                     objekt.PartnerId = kompanijaId;
 
-                    if (service.Insert(objekt, ref id))
+                    if (service.Insert(objekt, out id))
                     {
                         objekt.UgovorId = id;
                         objekti.Insert(0, objekt);

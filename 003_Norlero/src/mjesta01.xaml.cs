@@ -641,7 +641,7 @@ namespace Norlero
                 {
                     int id = 0;
 
-                    if (this.service.Insert(this.mjesto, ref id))
+                    if (this.service.Insert(this.mjesto, out id))
                     {
                         this.mjesto.MjestoId = id;
                         this.mjesto01.MjestoId = id;

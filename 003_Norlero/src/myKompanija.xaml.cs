@@ -94,7 +94,7 @@ namespace Norlero
                 if (txtOznaka.Text.Length == 11 && string.IsNullOrWhiteSpace(txtOIB.Text))
                 {
                     string result = string.Empty;
-                    if (Pomocna.CheckOIB(txtOznaka.Text, out result))
+                    if (Pomocna.CheckOIB(txtOznaka.Text, ref result))
                     {
                         txtOIB.Text = txtOznaka.Text;
                     }
@@ -456,7 +456,7 @@ namespace Norlero
             // OIB is optional, but if one is entered it must pass the checksum.
             if (!string.IsNullOrWhiteSpace(txtOIB.Text))
             {
-                if (Pomocna.CheckOIB(txtOIB.Text, out result) == false)
+                if (Pomocna.CheckOIB(txtOIB.Text, ref result) == false)
                 {
                     MessageBox.Show(result, "Dispozicija", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return false;

@@ -1,5 +1,4 @@
 using Data01;
-using Service;
 using Service01;
 using System;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Data;
 using Data01;
 using Service01;
 using System.Windows;

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Data01;
-using Entities;
 using PomocniLibrary;
 using Service01;
-using Service;
 
 namespace Norlero
 {

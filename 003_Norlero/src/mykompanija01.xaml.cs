@@ -124,9 +124,9 @@ namespace Norlero
             this._nivo = false;
             this._korisnik = false;
 
-            if (this.nivo01 == null)
+            if (this.myKompanija == null)
             {
-                this.nivo01 = new Nivo01();
+                this.myKompanija = new MyKompanija(this.kompanija, this.r12, this.grupa01, this.countries, this.mjesta);
             }
 
             this.busyIndicator.BusyContent = "Učitavam poslovni subjekt...";

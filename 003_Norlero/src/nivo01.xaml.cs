@@ -608,7 +608,7 @@ namespace Norlero
                     int kljuc = 0;
                     // The service returns the new key through kljuc. The entity gets that id and
                     // is put at the top of the list, so it is shown first.
-                    if (this.service.Insert(this.nivo1, ref kljuc))
+                    if (this.service.Insert(this.nivo1, out kljuc))
                     {
                         nivo1.Nivo1Id = kljuc;
                         this.objekti.Insert(0, this.nivo1);

@@ -72,7 +72,7 @@ namespace Norlero
 
 
                 //set focus to the first control contained in the cell
-                var contentControl = (e.OriginalSource as DataGridCell).GetVisualChild<Control>();
+                var contentControl = ControlLibrary.Common.GetVisualChild<Control>(e.OriginalSource as DataGridCell);
                 if (contentControl != null)
                 {
                     contentControl.Focus();

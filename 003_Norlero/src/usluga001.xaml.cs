@@ -7,10 +7,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Data01;
-using Entities;
 using PomocniLibrary;
 using Service01;
-using Service;
 
 namespace Norlero
 {

@@ -14,7 +14,6 @@ using System.Windows.Threading;
 using System.Windows.Media.Animation;
 using ControlLibrary;
 using PomocniLibrary;
-using ToggleSwitch;
 
 namespace Norlero
 {
@@ -511,7 +510,7 @@ namespace Norlero
                 if (insert)
                 {
                     int id = 0;
-                    if (service.Insert(usluga, ref id))
+                    if (service.Insert(usluga, out id))
                     {
                         usluga.UslugaId = id;
                         // The new item goes at the top of the list so it shows first once the grid

@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace Norlero
+{
+    /// <summary>
+    /// The header strip above a page's content.
+    /// </summary>
+    public class Information : UserControl
+    {
+    }
+}
