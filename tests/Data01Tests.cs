@@ -37,6 +37,12 @@ namespace Tests
                 Assert.True(windows.IntegratedSecurity);
                 Assert.Equal("", windows.UserID);
                 Assert.Equal(10000, windows.ConnectTimeout);
+
+                Registry.CurrentUser.DeleteSubKeyTree(HelpMethods.RegistryKey, false);
+                SqlConnectionStringBuilder unset = new SqlConnectionStringBuilder(handling.connString);
+                Assert.Equal("localhost", unset.DataSource);
+                Assert.Equal("Dispozicija", unset.InitialCatalog);
+                Assert.True(unset.IntegratedSecurity);
             }
             finally
             {

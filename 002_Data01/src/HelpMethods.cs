@@ -28,7 +28,8 @@ namespace Data01
         }
 
         /// <summary>
-        /// Integrated security when the WindAuthenticate value is set (1 or true), else the SQL login.
+        /// Integrated security when the WindAuthenticate value is 1 or true, or is not set; else the
+        /// SQL login.
         /// </summary>
         public static string GenerateSQLConnectionString(string server, string database, string user, string password, int timeout)
         {
@@ -37,7 +38,7 @@ namespace Data01
             builder.InitialCatalog = database ?? string.Empty;
             builder.ConnectTimeout = timeout;
 
-            string windows = GetKey(RegistryNames.WindAuthenticate, RegistryValueKind.String, string.Empty, string.Empty);
+            string windows = GetKey(RegistryNames.WindAuthenticate, RegistryValueKind.String, "1", string.Empty);
             builder.IntegratedSecurity = windows == "1" || windows.ToLower() == "true";
 
             if (!builder.IntegratedSecurity)
@@ -51,7 +52,8 @@ namespace Data01
     }
 
     /// <summary>
-    /// The connection string of WelvetiaDataContext, from the registry.
+    /// The connection string of WelvetiaDataContext, from the registry; by default the database
+    /// Dispozicija on this machine.
     /// </summary>
     static class handling
     {
@@ -60,8 +62,8 @@ namespace Data01
             get
             {
                 return HelpMethods.GenerateSQLConnectionString(
-                    HelpMethods.GetKey(RegistryNames.ServerName, RegistryValueKind.String, string.Empty, string.Empty),
-                    HelpMethods.GetKey(RegistryNames.NazivBaze, RegistryValueKind.String, string.Empty, string.Empty),
+                    HelpMethods.GetKey(RegistryNames.ServerName, RegistryValueKind.String, "localhost", string.Empty),
+                    HelpMethods.GetKey(RegistryNames.NazivBaze, RegistryValueKind.String, "Dispozicija", string.Empty),
                     HelpMethods.GetKey(RegistryNames.ServerUserName, RegistryValueKind.String, string.Empty, string.Empty),
                     HelpMethods.GetKey(RegistryNames.ServerPass, RegistryValueKind.String, string.Empty, string.Empty),
                     30);
