@@ -67,13 +67,14 @@ namespace Norlero
             LoadWindow(new Otpremnica001(objektId, objekt, objekti, objektiKnt, predmeti, dokumenti, vrsta));
         }
 
+        /// <summary>
+        /// Shows the page; the page being left has already been asked (the menu asks it, and a page
+        /// that calls LoadObjekti or LoadObjekt has asked itself).
+        /// </summary>
         private void LoadWindow(IWindow page)
         {
             // RunWorkerAsync must not be called while a load is running.
             if (bw.IsBusy)
-                return;
-
-            if (window != null && window != page && !window.Closing())
                 return;
 
             if (grid.Children.Count > 1)
@@ -117,44 +118,59 @@ namespace Norlero
                 e.Cancel = true;
         }
 
+        /// <summary>
+        /// The menu leaves the shown page only when it agrees (unsaved changes).
+        /// </summary>
+        private bool CanLeave()
+        {
+            return !bw.IsBusy && (window == null || window.Closing());
+        }
+
+        private void ShowWindow(IWindow page)
+        {
+            if (CanLeave())
+                LoadWindow(page);
+        }
+
         private void btnObjekti_Click(object sender, RoutedEventArgs e)
         {
-            LoadObjekti(false, Main.Vrsta01, null, null, null, true);
+            if (CanLeave())
+                LoadObjekti(false, Main.Vrsta01, null, null, null, true);
         }
 
         private void btnKompanija_Click(object sender, RoutedEventArgs e)
         {
-            LoadWindow(new Kompanija01());
+            ShowWindow(new Kompanija01());
         }
 
         private void btnGrupaPartnera_Click(object sender, RoutedEventArgs e)
         {
-            LoadWindow(new GrupaPartnera01());
+            ShowWindow(new GrupaPartnera01());
         }
 
         private void btnTicanje_Click(object sender, RoutedEventArgs e)
         {
-            LoadWindow(new Ticanje01());
+            ShowWindow(new Ticanje01());
         }
 
         private void btnPrint_Click(object sender, RoutedEventArgs e)
         {
-            LoadWindow(new Print01());
+            ShowWindow(new Print01());
         }
 
         private void btnAdmin_Click(object sender, RoutedEventArgs e)
         {
-            LoadWindow(new Admin());
+            ShowWindow(new Admin());
         }
 
         private void btnMyKompanija_Click(object sender, RoutedEventArgs e)
         {
-            LoadWindow(new MyKompanija001());
+            ShowWindow(new MyKompanija001());
         }
 
         private void btnLozinka_Click(object sender, RoutedEventArgs e)
         {
-            LoadWindow(new Korisnik001());
+            ShowWindow(new Korisnik001());
         }
     }
 }
