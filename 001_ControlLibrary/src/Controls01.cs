@@ -19,7 +19,7 @@ namespace ControlLibrary
     {
         public CheckBox01()
         {
-            this.KeyDown += (s, e) => { if (e.Key == Key.Return) Common.Send(Key.Tab); };
+            this.PreviewKeyDown += (s, e) => { if (e.Key == Key.Return) { e.Handled = true; Common.Send(Key.Tab); } };
         }
     }
 
@@ -30,7 +30,7 @@ namespace ControlLibrary
     {
         public DateTime01()
         {
-            this.KeyDown += (s, e) => { if (e.Key == Key.Return) Common.Send(Key.Tab); };
+            this.AddHandler(KeyDownEvent, new KeyEventHandler((s, e) => { if (e.Key == Key.Return) Common.Send(Key.Tab); }), true);
         }
     }
 

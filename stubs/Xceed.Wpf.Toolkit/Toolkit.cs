@@ -64,6 +64,8 @@ namespace Xceed.Wpf.Toolkit
     {
         const string Format = "HH:mm";
 
+        bool settingFromText;
+
         public static readonly DependencyProperty ValueProperty =
             DependencyProperty.Register("Value", typeof(DateTime?), typeof(DateTimeUpDown),
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnValueChanged));
@@ -77,11 +79,22 @@ namespace Xceed.Wpf.Toolkit
         static void OnValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             DateTimeUpDown control = (DateTimeUpDown)d;
-            DateTime? value = (DateTime?)e.NewValue;
-            string text = value.HasValue ? value.Value.ToString(Format, CultureInfo.CurrentCulture) : string.Empty;
+            if (!control.settingFromText)
+                control.ShowValue();
+        }
 
-            if (control.Text != text)
-                control.Text = text;
+        void ShowValue()
+        {
+            string text = Value.HasValue ? Value.Value.ToString(Format, CultureInfo.CurrentCulture) : string.Empty;
+
+            if (Text != text)
+                Text = text;
+        }
+
+        protected override void OnLostFocus(RoutedEventArgs e)
+        {
+            base.OnLostFocus(e);
+            ShowValue();
         }
 
         protected override void OnTextChanged(TextChangedEventArgs e)
@@ -98,7 +111,9 @@ namespace Xceed.Wpf.Toolkit
             if (DateTime.TryParseExact(Text.Trim(), new[] { "H:mm", "HH:mm", "H:m" }, CultureInfo.CurrentCulture, DateTimeStyles.None, out time))
             {
                 DateTime date = Value.HasValue ? Value.Value.Date : DateTime.Today;
-                Value = date.Add(time.TimeOfDay);
+                settingFromText = true;
+                try { Value = date.Add(time.TimeOfDay); }
+                finally { settingFromText = false; }
             }
         }
     }
