@@ -43,6 +43,11 @@ namespace Tests
                 Assert.Equal("localhost", unset.DataSource);
                 Assert.Equal("Dispozicija", unset.InitialCatalog);
                 Assert.True(unset.IntegratedSecurity);
+
+                SqlConnectionStringBuilder empty = new SqlConnectionStringBuilder(
+                    HelpMethods.GenerateSQLConnectionString(string.Empty, null, null, null, 10000));
+                Assert.Equal("localhost", empty.DataSource);
+                Assert.Equal("Dispozicija", empty.InitialCatalog);
             }
             finally
             {

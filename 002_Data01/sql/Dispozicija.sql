@@ -455,6 +455,11 @@ CREATE UNIQUE INDEX IX_Nivo2_Oznaka ON dbo.Nivo2 (Nivo1Id, Oznaka);
 CREATE UNIQUE INDEX IX_Ticanje_Broj ON dbo.Ticanje (Broj);
 GO
 
+-- A document or case that dispositions use can't be deleted (Pomocna.Error reads FK_).
+ALTER TABLE dbo.Dispozicija ADD CONSTRAINT FK_Dispozicija_Dokument FOREIGN KEY (DokumentId) REFERENCES dbo.Dokument (DokumentId);
+ALTER TABLE dbo.Dispozicija ADD CONSTRAINT FK_Dispozicija_Predmet FOREIGN KEY (PredmetId) REFERENCES dbo.Predmet (PredmetId);
+GO
+
 -- The values that the code names: case status 1 open and 2 closed, the document kinds U, I and O
 -- (incoming, outgoing, other), and the document type RB (goods without containers).
 INSERT INTO dbo.StatusPredmeta (Oznaka, Opis) VALUES (1, 'Otvoren'), (2, 'Zatvoren');
@@ -726,7 +731,7 @@ AS
     ORDER BY p.Broj;
 GO
 
--- The goods register: incoming (@ulazne = 1, kind U) or outgoing (kind I) goods lines of a location,
+-- The goods register: incoming (@ulazne = 1, kinds U and O) or outgoing (kind I) goods lines of a location,
 -- filtered by case, client, payer group, dates and the marks of the (previous) customs procedure.
 CREATE PROCEDURE dbo.Print01 @mjesto01 varchar(4), @predmetId int, @ulazne bit, @klijentId int, @grupaPlatiteljaId int,
     @datumOd date, @datumDo date, @oznaka varchar(50), @oznakaCarinskog varchar(50)
@@ -735,7 +740,7 @@ AS
     JOIN dbo.Dispozicija d ON d.DispozicijaId = p.DispozicijaId
     LEFT JOIN dbo.Partner pl ON pl.PartnerId = d.PlatiteljId
     WHERE p.Mjesto01 = @mjesto01 AND p.RobaId IS NOT NULL
-      AND p.VrstaDokumenta = CASE WHEN @ulazne = 1 THEN 'U' ELSE 'I' END
+      AND (p.VrstaDokumenta = CASE WHEN @ulazne = 1 THEN 'U' ELSE 'I' END OR (@ulazne = 1 AND p.VrstaDokumenta = 'O'))
       AND (@predmetId IS NULL OR p.PredmetId = @predmetId)
       AND (@klijentId IS NULL OR p.KlijentId = @klijentId)
       AND (@grupaPlatiteljaId IS NULL OR pl.GrupaPartneraId = @grupaPlatiteljaId)

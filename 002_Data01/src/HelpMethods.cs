@@ -28,14 +28,15 @@ namespace Data01
         }
 
         /// <summary>
-        /// Integrated security when the WindAuthenticate value is 1 or true, or is not set; else the
+        /// An empty server or database falls back to localhost and Dispozicija. Integrated security when
+        /// the WindAuthenticate value is 1 or true, or is not set; else the
         /// SQL login.
         /// </summary>
         public static string GenerateSQLConnectionString(string server, string database, string user, string password, int timeout)
         {
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-            builder.DataSource = server ?? string.Empty;
-            builder.InitialCatalog = database ?? string.Empty;
+            builder.DataSource = string.IsNullOrEmpty(server) ? "localhost" : server;
+            builder.InitialCatalog = string.IsNullOrEmpty(database) ? "Dispozicija" : database;
             builder.ConnectTimeout = timeout;
 
             string windows = GetKey(RegistryNames.WindAuthenticate, RegistryValueKind.String, "1", string.Empty);
