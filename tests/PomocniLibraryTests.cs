@@ -34,6 +34,7 @@ namespace Tests
         public void ZeroAndEmptyBecomeNull()
         {
             Assert.Null(0.NulaToNull());
+            Assert.Null(((object)0).ToNullableInt01());
             Assert.Equal(4, ((int?)4).NulaToNull());
             Assert.Null(((decimal?)0m).NulaToNull());
             Assert.Null("  ".EmptyToNull());

@@ -1865,6 +1865,7 @@ namespace Norlero
                 }
                 else
                 {
+                    this.dispozicijaId = objekt.DispozicijaId;
                     this.broj = objekt.Broj;
                     this.godina = objekt.Datum.Year;
 

@@ -12,7 +12,7 @@ namespace Norlero
     /// <summary>
     /// The disposition list of the chosen location: the dispositions of one kind (Main.Vrsta01)
     /// and their containers; a client user sees only the client's. Opens a disposition, or a new
-    /// one of a chosen document, in the editor.
+    /// one of a chosen case and document, in the editor.
     /// </summary>
     public partial class Objekti01 : UserControl, IWindow
     {
@@ -97,9 +97,6 @@ namespace Norlero
             cmbVrsta.ItemsSource = new[] { Main.Vrsta.Ulazne, Main.Vrsta.Izlazne, Main.Vrsta.Ostale, Main.Vrsta.Sve };
             cmbVrsta.SelectedItem = vrsta;
 
-            cmbDokument.ItemsSource = dokumenti.Where(n => n.Mjesto01 == Main.Mjesto01).ToList();
-            cmbDokument.DisplayMemberPath = "Opis";
-            cmbDokument.SelectedValuePath = "DokumentId";
             btnNova.IsEnabled = !Main.IsReadOnly && !Main.IsKompanija;
             binding = false;
 
@@ -163,24 +160,41 @@ namespace Norlero
                 return;
             }
 
+            // Objekt01 marks a disposition in work for workers; one that another worker has open is
+            // not opened a second time.
+            try
+            {
+                if (Main.IsRadnik001(true) && service.CheckURadu(item.DispozicijaId) && item.ZadnjiKorisnikId.HasValue && item.ZadnjiKorisnikId != Main.Korisnik.KorisnikId)
+                {
+                    Xceed.Wpf.Toolkit.MessageBox.Show("Dispoziciju trenutno uređuje " + item.ZadnjiKorisnikImePrezime + ".", "Dispozicija", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                Xceed.Wpf.Toolkit.MessageBox.Show(ex.Message, "Dispozicija", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+
             MainWindow01.LoadObjekt(item.DispozicijaId, null, objekti, objektiKnt, predmeti, dokumenti, GetVrsta(item.VrstaDokumenta));
         }
 
         /// <summary>
-        /// A new disposition: its number is reserved for the chosen document now, and the editor
-        /// releases it if the disposition is discarded.
+        /// A new disposition of the case and document chosen in Predmet001: its number is reserved
+        /// for that document now, and the editor releases it if the disposition is discarded.
         /// </summary>
         private void btnNova_Click(object sender, RoutedEventArgs e)
         {
             if (!Main.IsRadnik01())
                 return;
 
-            vw_Dokument dokument = cmbDokument.SelectedItem as vw_Dokument;
-            if (dokument == null)
-            {
-                Xceed.Wpf.Toolkit.MessageBox.Show("Odaberite dokument.", "Dispozicija", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            Predmet001 pred001 = new Predmet001(0, predmeti, 0, dokumenti);
+            bool? result = pred001.ShowDialog();
+            if (!result.HasValue || !result.Value)
                 return;
-            }
+
+            vw_Predmet predmet = predmeti.First(n => n.PredmetId == pred001.PredmetId);
+            vw_Dokument dokument = dokumenti.First(n => n.DokumentId == pred001.DokumentId);
 
             DateTime now = DateTime.Now;
             int broj;
@@ -196,6 +210,10 @@ namespace Norlero
 
             vw_Dispozicija objekt = new vw_Dispozicija
             {
+                PredmetId = predmet.PredmetId,
+                PredmetBroj = predmet.Broj,
+                PredmetOpis = predmet.Opis,
+                PredmetPartnerId = predmet.PartnerId,
                 DokumentId = dokument.DokumentId,
                 DokumentOznaka = dokument.Oznaka,
                 DokumentOpis = dokument.Opis,

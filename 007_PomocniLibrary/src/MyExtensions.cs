@@ -59,11 +59,12 @@ namespace PomocniLibrary
         }
 
         /// <summary>
-        /// Like ToNullableInt, for a text box or for a combo box's SelectedValue.
+        /// Like ToNullableInt, for a text box or for a combo box's SelectedValue, whose blank entry
+        /// has the id 0: 0 comes back as null.
         /// </summary>
         static public int? ToNullableInt01(this object value)
         {
-            return value.ToNullableInt();
+            return value.ToNullableInt().NulaToNull();
         }
 
         static public decimal? ToNullableDecimal(this string text)
