@@ -28,9 +28,8 @@ namespace Data01
         }
 
         /// <summary>
-        /// An empty server or database falls back to localhost and Dispozicija. Integrated security when
-        /// the WindAuthenticate value is 1 or true, or is not set; else the
-        /// SQL login.
+        /// An empty server or database falls back to localhost and Dispozicija. Integrated security
+        /// when the WindAuthenticate value is 1 or true, or is not set; else the SQL login.
         /// </summary>
         public static string GenerateSQLConnectionString(string server, string database, string user, string password, int timeout)
         {
