@@ -65,6 +65,11 @@ namespace Norlero
             MainWindow = new Window1();
             ShutdownMode = ShutdownMode.OnMainWindowClose;
             MainWindow.Show();
+
+            if (Norlero.Main.HasNewVersion())
+            {
+                Xceed.Wpf.Toolkit.MessageBox.Show("Dostupna je nova verzija programa.", "Dispozicija", MessageBoxButton.OK, MessageBoxImage.Information);
+            }
         }
     }
 }
