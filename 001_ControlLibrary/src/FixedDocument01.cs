@@ -33,7 +33,7 @@ namespace ControlLibrary
             bool landscape=false) {
             Page = 1;
             PrintTicket PrintTicket = pd.PrintTicket;
-            PrintTicket.PageOrientation = PageOrientation.Landscape;
+            PrintTicket.PageOrientation = landscape ? PageOrientation.Landscape : PageOrientation.Portrait;
             PrintCapabilities PrintCapabilities = pd.PrintQueue.GetPrintCapabilities(PrintTicket); ;
             var pageImageableArea = PrintCapabilities.PageImageableArea.ExtentWidth;
             var pageImageableArea2 = PrintCapabilities.PageImageableArea.ExtentHeight;
@@ -197,7 +197,7 @@ namespace ControlLibrary
             // When the row would overflow, a new page is started with the bottom part and, if
             // given, the table header repeated.
             if (height + h > pageHeight - 2 * marginY) {
-                CreatePage(null, false, false, bottom, bottomXaml, false);
+                CreatePage(null, false, false, bottom, bottomXaml, bottomMeasure);
                 if (tableTop != null) {
                     if (topXaml) {
                         var tableTop1 = tableTop.XamlClone();
