@@ -16,15 +16,15 @@ namespace ControlLibrary
 
         /// <summary>
         /// The accessors take double while the property type is HorizontalAlignment, so a value is
-        /// set or read only if it matches the registered type.
+        /// converted to and from the enumeration's numeric value.
         /// </summary>
         public static void SetMyHorizontalAlignment(UIElement element, double value)
         {
-            element.SetValue(MyHorizontalAlignmentProperty, value);
+            element.SetValue(MyHorizontalAlignmentProperty, (HorizontalAlignment)(int)value);
         }
         public static double GetMyHorizontalAlignment(UIElement element)
         {
-            return (double)element.GetValue(MyHorizontalAlignmentProperty);
+            return (double)(HorizontalAlignment)element.GetValue(MyHorizontalAlignmentProperty);
         }
     }
 }
