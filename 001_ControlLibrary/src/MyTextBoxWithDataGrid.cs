@@ -66,7 +66,7 @@ namespace ControlLibrary
 			{
 				this.MyGrid.BindAll();
 				this.MyGrid.SetVisibility();
-				if (this.MyGrid.Objekti != null || this.MyGrid.Objekti.Count > 0)
+				if (this.MyGrid.Objekti != null && this.MyGrid.Objekti.Count > 0)
 				{
 					this.MyGrid.MyDataGrid.SelectRowByIndex(0, false);
 				}
@@ -81,7 +81,7 @@ namespace ControlLibrary
 			if (this.MyGrid.Objekti == null || this.MyGrid.Objekti.Count == 0)
 				this.MyGrid.BindAll();	
 			this.MyGrid.SetVisibility();
-			if (this.MyGrid.Objekti != null || this.MyGrid.Objekti.Count > 0)
+			if (this.MyGrid.Objekti != null && this.MyGrid.Objekti.Count > 0)
 			{
 				this.MyGrid.MyDataGrid.SelectRowByIndex(0, false);
 			}
