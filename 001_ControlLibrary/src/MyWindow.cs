@@ -296,7 +296,7 @@ namespace ControlLibrary
                 NoStoryBoard = true;
                 busyWindow01.MyHide();
             }
-            this.tbBroj = tbBroj;
+            this.tbBroj = tbBroj ?? new TextBlock();
             this.txtBroj = txtBroj;
             this.myMainGrid = myMainGrid;
             this.myParentGrid = myParentGrid;
@@ -1059,7 +1059,12 @@ namespace ControlLibrary
                     }
                     else
                     {
-                        rowIndex = MyDataGrid.GetRowIndex((DataGridCell)((FrameworkElement)mea.OriginalSource).Parent);
+                        FrameworkElement fe = (FrameworkElement)mea.OriginalSource;
+                        DataGridCell cell = fe.Parent as DataGridCell ?? fe.GetVisualParent<DataGridCell>();
+                        if (cell != null)
+                        {
+                            rowIndex = MyDataGrid.GetRowIndex(cell);
+                        }
                     }
                 }
                 // A click on the row that is already selected changes nothing, so it never raises
@@ -1102,7 +1107,7 @@ namespace ControlLibrary
                 if (result == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && rowIndex >= 0)
                     {
                         // Discarding the edits still has to carry out the row change the click
                         // asked for. The click event itself may then be marked handled.
@@ -1304,15 +1309,15 @@ namespace ControlLibrary
 
         void RunChanged()
         {
-            if (Changed != null)
+            if (Changed != null && Dispatcher.CheckAccess())
             {
                 Changed(null, null);
             }
         }
 
         /// <summary>
-        /// Called from the worker thread, so everything here, including Changed handlers raised
-        /// through RunChanged, runs off the UI thread. New, copied and pasted records go to index 0
+        /// Called from the worker thread, so everything here runs off the UI thread, and
+        /// RunChanged raises Changed only on the UI thread. New, copied and pasted records go to index 0
         /// of objekti, so they appear at the top of the grid. A failed add clears objekt, so the
         /// pane is treated as a new, unsaved record again.
         /// </summary>
