@@ -186,11 +186,15 @@ namespace ControlLibrary {
         [Browsable(false)]
         public int ValueAsI32 {
             get {
-                // Text with a fractional part does not parse as an integer here, so this returns 0
-                // when Decimals is greater than 0 and a fraction is present.
+                // Text with a fractional part does not parse as an integer here, so it is read as a
+                // double and truncated toward zero.
                 int result;
                 if (int.TryParse(Text, _numberStyle, NumberFormatInfo.CurrentInfo, out result))
                     return result;
+                double dbl;
+                if (double.TryParse(Text, _numberStyle, NumberFormatInfo.CurrentInfo, out dbl)
+                        && dbl >= int.MinValue && dbl <= int.MaxValue)
+                    return (int)dbl;
                 return 0;
             }
             set { FormatText(ValidateLimits(value)); }
@@ -203,6 +207,10 @@ namespace ControlLibrary {
                 // Values outside the short range fail TryParse and read as 0.
                 if (short.TryParse(Text, _numberStyle, NumberFormatInfo.CurrentInfo, out result))
                     return result;
+                double dbl;
+                if (double.TryParse(Text, _numberStyle, NumberFormatInfo.CurrentInfo, out dbl)
+                        && dbl >= short.MinValue && dbl <= short.MaxValue)
+                    return (short)dbl;
                 return 0;
             }
             set { FormatText(ValidateLimits(value)); }
