@@ -61,7 +61,6 @@ namespace ControlLibrary
         /// </summary>
         public Path Spiral(double StartRadius, double Expansion, double degrees,double OFFSET,bool explanation)
         {
-            OFFSET = 0;
             //Method that returns a PolyBezier spiral Path according to the inputs
             _dStartRadius = StartRadius; //Setting inputs radius
             _dExpansion = Expansion;//Setting Expansion
