@@ -14,7 +14,7 @@ namespace ControlLibrary
             InitializeComponent();
             // The title also serves as the print job description.
             this.PrintPreview01.MessageBoxTitle = messageBoxTitle;
-            this.PrintPreview01.Kemija = false;
+            this.PrintPreview01.Kemija = kemija;
         }
 
         /// <summary>
