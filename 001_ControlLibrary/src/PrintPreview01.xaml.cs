@@ -167,12 +167,13 @@ namespace ControlLibrary
 
                     var proc = new Process { StartInfo = psi };
 
-                    proc.Start();
+                    var started = proc.Start();
                     this.Cursor = Cursors.Arrow;
                     // Waits at most 5000 ms for the viewer. The file is deleted right after this.
-                    proc.WaitForExit(5000);
-
-                    proc.Kill();
+                    if (started && !proc.WaitForExit(5000))
+                    {
+                        proc.Kill();
+                    }
                 }
             }
             finally
