@@ -134,7 +134,11 @@ namespace ControlLibrary
         {
             this.Cursor = System.Windows.Input.Cursors.Arrow;
             this.busyWindow.Close();
-            if (e.Result != null)
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
+            else if (e.Result != null)
             {
                 MessageBox.Show(e.Result.ToString());
             }
