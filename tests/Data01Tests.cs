@@ -43,6 +43,8 @@ namespace Tests
                 Assert.Equal("localhost", unset.DataSource);
                 Assert.Equal("Dispozicija", unset.InitialCatalog);
                 Assert.True(unset.IntegratedSecurity);
+                using (WelvetiaDataContext context = new WelvetiaDataContext())
+                    Assert.Equal(handling.connString, context.Connection.ConnectionString);
 
                 SqlConnectionStringBuilder empty = new SqlConnectionStringBuilder(
                     HelpMethods.GenerateSQLConnectionString(string.Empty, null, null, null, 10000));

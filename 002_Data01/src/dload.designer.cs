@@ -17,9 +17,15 @@ namespace Data01 {
 				base(handling.connString, mappingSource) {
 			System.Configuration.Configuration oCfg = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
 			System.Configuration.ConnectionStringsSection connectionStringsSection = (System.Configuration.ConnectionStringsSection)oCfg.GetSection("connectionStrings");
-			connectionStringsSection.ConnectionStrings["MySqlConnection"].ConnectionString = handling.connString;
-			oCfg.Save();
-			System.Configuration.ConfigurationManager.RefreshSection("connectionStrings");
+			System.Configuration.ConnectionStringSettings connSetting = connectionStringsSection.ConnectionStrings["MySqlConnection"];
+			if (connSetting != null) {
+				connSetting.ConnectionString = handling.connString;
+				try {
+					oCfg.Save();
+				} catch (System.Configuration.ConfigurationErrorsException) {
+				}
+				System.Configuration.ConfigurationManager.RefreshSection("connectionStrings");
+			}
 		}
 		
 		public WelvetiaDataContext(string connection) : 
