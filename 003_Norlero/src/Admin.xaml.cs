@@ -300,10 +300,13 @@ namespace Norlero
 
         /// <summary>
         /// Loaded can fire again whenever the control re-enters the visual tree. Any shown editor
-        /// is removed, and a new documents editor is always loaded.
+        /// is removed, and a new documents editor is loaded, unless a load is still running.
         /// </summary>
         void Admin_Loaded(object sender, RoutedEventArgs e)
         {            
+            if (bw.IsBusy)
+                return;
+
             this.Cursor = Cursors.Wait;
             if (this.grid.Children.Count > 1)
                 this.grid.Children.RemoveAt(1);
