@@ -29,8 +29,8 @@ namespace Norlero
             // Short dates show as two-digit month, two-digit day and four-digit year, separated by
             // dashes.
             cultureInfo2.DateTimeFormat.ShortDatePattern = "MM-dd-yyyy";
-            cultureInfo2.DateTimeFormat.ShortTimePattern = "hh:mm:ss-00";
-            cultureInfo2.DateTimeFormat.LongTimePattern = "hh:mm:ss-00";
+            cultureInfo2.DateTimeFormat.ShortTimePattern = "HH:mm:ss-00";
+            cultureInfo2.DateTimeFormat.LongTimePattern = "HH:mm:ss-00";
             // This replaces the culture set just above, and only on the current thread; other
             // threads, such as the background loader, keep their own culture.
             Thread.CurrentThread.CurrentCulture = cultureInfo2;
