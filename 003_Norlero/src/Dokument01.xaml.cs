@@ -35,6 +35,7 @@ namespace Norlero
 
         #region Object properties
         private Data01.vw_Dokument dokument;
+        private Data01.vw_Dokument stari;
         private bool save = false;
         private bool delete = false;
         private bool save01 = false;
@@ -413,7 +414,7 @@ namespace Norlero
                 if (result == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && selectedIndexNew >= 0)
                     {
                         // For a grid click, the answer No moves the selection to the clicked row.
                         // For a key press, selectedIndexNew is still -1 here.
@@ -583,8 +584,8 @@ namespace Norlero
         }
         /// <summary>
         /// On insert, the new id from the service is stored on the object, which is then put at the
-        /// top of the list. If the insert returns false, dokument is cleared but the method still
-        /// reports success.
+        /// top of the list. If the insert returns false, dokument is cleared and the method reports
+        /// failure.
         /// </summary>
         private bool Save(ref string error)
         {
@@ -599,7 +600,11 @@ namespace Norlero
                         dokumenti.Insert(0, dokument);
                     }
                     else
+                    {
                         dokument = null;
+                        error = "Dokument nije spremljen.";
+                        return false;
+                    }
                 }
                 else
                 {
@@ -611,6 +616,8 @@ namespace Norlero
             {
                 if (insert)
                     dokument = null;
+                else
+                    Prepisi(stari, dokument);
                 error = Pomocna.Error(ex, "dokument", "");
                 return false;
             }
@@ -643,10 +650,12 @@ namespace Norlero
             else
             {
                 insert = false;
+                stari = new vw_Dokument();
+                Prepisi(dokument, stari);
             }
             dokument.VrstaDokumenta = this.cmbVrsta.SelectedValue.ToString();
             dokument.VrstaDokumenta01 = this.cmbVrsta.Text;
-            dokument.TipDokumenta = this.cmbTip.SelectedValue.ToString();
+            dokument.TipDokumenta = this.cmbTip.SelectedValue == null ? string.Empty : this.cmbTip.SelectedValue.ToString();
             dokument.TipDokumenta01 = this.cmbTip.Text;
             dokument.PrintId = this.cmbPrint.SelectedValue.ToNullableInt();
             dokument.PrintNaziv = this.cmbPrint.Text;
@@ -667,6 +676,18 @@ namespace Norlero
                     dokument.Sum01 = false;
                 }
             }
+        }
+        private void Prepisi(vw_Dokument iz, vw_Dokument u)
+        {
+            u.VrstaDokumenta = iz.VrstaDokumenta;
+            u.VrstaDokumenta01 = iz.VrstaDokumenta01;
+            u.TipDokumenta = iz.TipDokumenta;
+            u.TipDokumenta01 = iz.TipDokumenta01;
+            u.PrintId = iz.PrintId;
+            u.PrintNaziv = iz.PrintNaziv;
+            u.Oznaka = iz.Oznaka;
+            u.Opis = iz.Opis;
+            u.Sum01 = iz.Sum01;
         }
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
