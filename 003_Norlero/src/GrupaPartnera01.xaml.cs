@@ -25,6 +25,8 @@ namespace Norlero
     public partial class GrupaPartnera01 : UserControl, IWindow
     {
         private GrupaPartnera objekt; // objekt koji se trenutno mijenja
+        private string staraOznaka; // oznaka prije izmjene
+        private string stariNaziv; // naziv prije izmjene
 
         /// <summary>
         /// save and delete are set only by the worker after success, and read once the closing
@@ -349,7 +351,7 @@ namespace Norlero
                 if (result == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && index >= 0)
                         grid001.SelectedIndex = index;
                     return;
                 }
@@ -542,6 +544,11 @@ namespace Norlero
             {
                 if (insert)
                     objekt = null;
+                else
+                {
+                    objekt.Oznaka = staraOznaka;
+                    objekt.Naziv = stariNaziv;
+                }
 
                 error = Pomocna.Error(ex, "grupa partnera", Main.Message08);
                 return false;
@@ -574,6 +581,8 @@ namespace Norlero
             else
             {
                 insert = false;
+                staraOznaka = objekt.Oznaka;
+                stariNaziv = objekt.Naziv;
             }
 
             objekt.Oznaka = txtOznaka.Text;
