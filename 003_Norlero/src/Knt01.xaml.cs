@@ -258,6 +258,7 @@ namespace Norlero
                 // The deleted container is removed before BindUkupno so that the totals row no
                 // longer includes its weights.
                 objekti.Remove(objekt);
+                objekt = null;
                 BindUkupno();
 
                 this.grid001.ItemsSource = null;
@@ -810,8 +811,8 @@ namespace Norlero
                 if (!Pomocna.AreEqual(objekt.TrgovackiNazivRobe, cmbRoba.Text)) return true;
                 if (objekt.Pakiranje != MyExtensions.ToNullableInt(txtPakiranje.Text)) return true;
                 if (!Pomocna.AreEqual(objekt.PakiranjeJmj, txtPakiranjeJmj.Text)) return true;
-                if (objekt.BrojKomadaUPakiranju != (decimal?)MyExtensions.ToNullableInt(txtBrojKomadaUPakiranju.Text)) return true;
-                if (objekt.BrojKomada != (decimal?)MyExtensions.ToNullableInt(txtBrojKomada.Text)) return true;
+                if (objekt.BrojKomadaUPakiranju != MyExtensions.ToNullableDecimal(txtBrojKomadaUPakiranju.Text)) return true;
+                if (objekt.BrojKomada != MyExtensions.ToNullableDecimal(txtBrojKomada.Text)) return true;
             }
 
             return false;
@@ -1128,7 +1129,7 @@ namespace Norlero
                 {
                     roba.Netto = MyExtensions.ToNullableDecimal(txtNetto.Text);
                     roba.Pakiranje = MyExtensions.ToNullableInt(txtPakiranje.Text);
-                    roba.BrojKomada = MyExtensions.ToNullableInt(txtBrojKomada.Text);
+                    roba.BrojKomada = MyExtensions.ToNullableDecimal(txtBrojKomada.Text);
                     roba.Volumen = MyExtensions.ToNullableDecimal(txtVolumen.Text);
                     roba.IsChecked = true;
                 }
@@ -1176,7 +1177,7 @@ namespace Norlero
                     roba.RobaId = MyExtensions.ToInt(MyExtensions.ToNullableInt(cmbRoba.SelectedValue));
                     roba.Netto = MyExtensions.ToNullableDecimal(txtNetto.Text);
                     roba.Pakiranje = MyExtensions.ToNullableInt(txtPakiranje.Text);
-                    roba.BrojKomada = MyExtensions.ToNullableInt(txtBrojKomada.Text);
+                    roba.BrojKomada = MyExtensions.ToNullableDecimal(txtBrojKomada.Text);
                     roba.Volumen = MyExtensions.ToNullableDecimal(txtVolumen.Text);
                     roba.IsChecked = true;
                 }
