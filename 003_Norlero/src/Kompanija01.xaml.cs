@@ -469,7 +469,7 @@ namespace Norlero
                 {
                     canContinue = true;
 
-                    if (gridChange)
+                    if (gridChange && rowIndex >= 0)
                     {
                         // The preview event is marked handled only when canContinue is false, so
                         // on No the click itself would also select the row. Setting it here makes
@@ -750,7 +750,11 @@ namespace Norlero
                         objekti.Insert(0, kompanija);
                     }
                     else
+                    {
                         kompanija = null;
+                        error = "Partner nije spremljen.";
+                        return false;
+                    }
                 }
                 else
                 {
@@ -851,6 +855,12 @@ namespace Norlero
             busyWindow.Text01 = "Spremam partnera...";
             // SaveObject must run here on the UI thread, before RunWorkerAsync, because the
             // worker's Save only reads kompanija and never touches the controls.
+            vw_Partner original = null;
+            if (this.kompanija != null)
+            {
+                original = new vw_Partner();
+                CopyPartner(this.kompanija, original);
+            }
             SaveObject();
             // Snapshots the button states so that SetEnabled can restore them if the save fails or
             // nothing is saved.
@@ -872,7 +882,33 @@ namespace Norlero
             bw.RunWorkerAsync();
             busyWindow.ShowDialog();
 
+            if (!save && original != null && this.kompanija != null)
+            {
+                CopyPartner(original, this.kompanija);
+                grid001.Items.Refresh();
+            }
+
             return save;
+        }
+
+        private static void CopyPartner(vw_Partner from, vw_Partner to)
+        {
+            to.OIB = from.OIB;
+            to.MaticniBroj = from.MaticniBroj;
+            to.Oznaka = from.Oznaka;
+            to.Naziv = from.Naziv;
+            to.VrstaPartnera = from.VrstaPartnera;
+            to.GrupaPartneraId = from.GrupaPartneraId;
+            to.MjestoId = from.MjestoId;
+            to.Adresa = from.Adresa;
+            to.EORI = from.EORI;
+            to.IBAN = from.IBAN;
+            to.SWIFT = from.SWIFT;
+            to.KontaktOsoba = from.KontaktOsoba;
+            to.Phone = from.Phone;
+            to.Grupa = from.Grupa;
+            to.Country = from.Country;
+            to.Mjesto = from.Mjesto;
         }
 
         private void EnableButtons()
