@@ -1472,7 +1472,7 @@ namespace Norlero
             txtDokument.IsEnabled = value;
             txtExBrod.IsEnabled = value;
             txtIMOKlasa.IsEnabled = value;
-            txtKorisnik.IsEnabled = value;
+            txtKorisnik.IsEnabled = value && !Main.IsRadnik;
             txtKorisnik01.IsEnabled = value;
             txtPhone.IsEnabled = value;
             txtPhone01.IsEnabled = value;
@@ -2174,7 +2174,7 @@ namespace Norlero
                 // text is printed.
                 if (this.btnKompanija01.Visibility == System.Windows.Visibility.Visible)
                 {
-                    if (this.objekt.UgovorId != null)
+                    if (this.objekt.UgovorId != null && btnKompanija01.SelectedItem != null)
                     {
                         item.NacinPlacanja = "ugovor broj.: " + btnKompanija01.SelectedItem.Broj;
 
