@@ -25,6 +25,7 @@ namespace Norlero
         /// Entity shown in the edit panel. Null means a new, unsaved entry or nothing selected.
         /// </summary>
         private Data01.vw_Predmet predmet;
+        private Data01.vw_Predmet stari;
         /// <summary>
         /// Set by the worker only when the save succeeds. StoryBoard2_Completed and Save01 read it
         /// once the busy dialog closes.
@@ -547,7 +548,12 @@ namespace Norlero
                         // StoryBoard2_Completed selects and scrolls.
                         predmeti.Insert(0, predmet);
                     }
-                    else predmet = null;
+                    else
+                    {
+                        predmet = null;
+                        error = "Došlo je do pogreške prilikom spremanja predmeta.";
+                        return false;
+                    }
                 }
                 else
                     service.Update(predmet);
@@ -557,6 +563,8 @@ namespace Norlero
             {
                 if (insert)
                     predmet = null;
+                else
+                    Prepisi(stari, predmet);
                 error = Pomocna.Error(ex, "predmet", string.Empty);
                 return false;
             }
@@ -589,6 +597,8 @@ namespace Norlero
             else
             {
                 insert = false;
+                stari = new Data01.vw_Predmet();
+                Prepisi(predmet, stari);
             }
             if (btnKompanija.SelectedItem != null)
             {
@@ -612,6 +622,15 @@ namespace Norlero
                 predmet.Status = 2;
                 predmet.Status01 = Main.StatusPredmeta.Zatvoren.ToString();
             }
+        }
+        private void Prepisi(Data01.vw_Predmet iz, Data01.vw_Predmet u)
+        {
+            u.PartnerId = iz.PartnerId;
+            u.PartnerNaziv = iz.PartnerNaziv;
+            u.Broj = iz.Broj;
+            u.Opis = iz.Opis;
+            u.Status = iz.Status;
+            u.Status01 = iz.Status01;
         }
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
