@@ -611,10 +611,13 @@ namespace Norlero
                     }
                 }
 
-                // Returns true even when Insert or Update reported false; only an exception yields
-                // an error message here. On a failed insert objekt is set to null, and the check
-                // on the next step reads objekt.Isprava.
-                return true;
+                // Returns false with an error message when Insert or Update reported false. On a
+                // failed insert objekt is set to null, so the check above tests save first.
+                if (!save)
+                {
+                    error = "Spremanje priloga nije uspjelo.";
+                }
+                return save;
             }
             catch (Exception e1)
             {
