@@ -25,6 +25,8 @@ namespace Norlero
     {
         private PrilogService service = new PrilogService();
         private Prilog prilog;
+        private string staraOznaka;
+        private string stariNaziv;
         private bool save;
         private bool delete;
         private bool save01;
@@ -364,7 +366,7 @@ namespace Norlero
                 {
                     canContinue = true;
 
-                    if (gridChange)
+                    if (gridChange && index >= 0)
                     {
                         grid001.SelectedIndex = index;
                     }
@@ -547,6 +549,7 @@ namespace Norlero
                     else
                     {
                         prilog = null;
+                        return false;
                     }
                 }
                 else
@@ -562,6 +565,11 @@ namespace Norlero
                 if (insert)
                 {
                     prilog = null;
+                }
+                else
+                {
+                    prilog.Oznaka = staraOznaka;
+                    prilog.Naziv = stariNaziv;
                 }
 
                 error = Pomocna.Error(ex, "prilog", "");
@@ -594,6 +602,8 @@ namespace Norlero
             else
             {
                 insert = false;
+                staraOznaka = prilog.Oznaka;
+                stariNaziv = prilog.Naziv;
             }
             
             prilog.Oznaka = txtOznaka.Text;
