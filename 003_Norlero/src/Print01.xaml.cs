@@ -50,6 +50,7 @@ namespace Norlero
         # region Polja
 
         private bool podacUcitani = false;
+        private bool pretragaNaCekanju = false;
         private int? predmetId;
         private string klijent;
         private int? klijentId;
@@ -130,6 +131,12 @@ namespace Norlero
         private void BwUcitavam_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             podacUcitani = true;
+            // A search asked for while loading runs now that the list is ready.
+            if (pretragaNaCekanju)
+            {
+                pretragaNaCekanju = false;
+                btnPretraga_Click(this, null);
+            }
         }
 
         private void BwUcitavam_DoWork(object sender, DoWorkEventArgs e)
@@ -1660,6 +1667,12 @@ namespace Norlero
                     i++;
                 }
                 this.Cursor = Cursors.Wait;
+                // If loading is still running, the search is run when the worker completes.
+                if (podacUcitani == false)
+                {
+                    pretragaNaCekanju = true;
+                    return;
+                }
 
                 var boxP = btnPredmet01.TextBox.Text;
                 var boxK = btnKompanija.TextBox.Text;
