@@ -38,6 +38,8 @@ namespace Norlero
         private bool save001;
         private bool delete001;
         private List<SmjerRobe> objekti = new List<SmjerRobe>();
+        private string staraOznaka;
+        private string stariNaziv;
 
 
         #region Konstruktor i load
@@ -392,7 +394,7 @@ namespace Norlero
                 {
                     canContinue = true;
 
-                    if (gridChange) // ako se radi o mijenjanju selekcije unutar grida!!!
+                    if (gridChange && idx >= 0) // ako se radi o mijenjanju selekcije unutar grida!!!
                     {
                         grid001.SelectedIndex = idx;
                     }
@@ -645,6 +647,7 @@ namespace Norlero
                     else
                     {
                         objekt = null;
+                        return false;
                     }
                 }
                 else
@@ -659,6 +662,11 @@ namespace Norlero
                 if (insert)
                 {
                     objekt = null;
+                }
+                else
+                {
+                    objekt.Oznaka = staraOznaka;
+                    objekt.Naziv = stariNaziv;
                 }
 
                 error = PomocniLibrary.Pomocna.Error(e, "smjer robe", "");
@@ -681,6 +689,8 @@ namespace Norlero
                 insert = false;
             }
 
+            staraOznaka = objekt.Oznaka;
+            stariNaziv = objekt.Naziv;
             objekt.Oznaka = txtOznaka.Text;
             objekt.Naziv = txtNaziv.Text; 
         }// SaveObject - KRAJ
