@@ -68,6 +68,11 @@ namespace Norlero
         /// </summary>
         bool insert = false;
         /// <summary>
+        /// Set when updating the selected line failed, so the editor still counts as changed even
+        /// though the listed object already holds the typed values.
+        /// </summary>
+        bool updateFailed = false;
+        /// <summary>
         /// Set when the worker finishes before the busy window's first storyboard ends, so the
         /// success animation starts only after that storyboard completes.
         /// </summary>
@@ -334,6 +339,7 @@ namespace Norlero
             // values in that case.
             if (grid001.SelectedItem == null) return;
             objekt = grid001.SelectedItem as vw_DispozicijaRoba;
+            updateFailed = false;
             EnableButtons();
             gridNaziv.Visibility = System.Windows.Visibility.Visible;
             cmbStatusRobe.Text = objekt.StatusRobe;
@@ -447,7 +453,7 @@ namespace Norlero
                 if (result == System.Windows.MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && selectedIndex >= 0)
                         grid001.SelectedIndex = selectedIndex;
                     return;
                 }
@@ -475,6 +481,7 @@ namespace Norlero
         bool IsKompanijaChanged()
         {
             if (objekt == null) return true;
+            if (updateFailed) return true;
             if (!Pomocna.AreEqual(objekt.StatusRobe, cmbStatusRobe.Text)) return true;
             if (!Pomocna.AreEqual(objekt.Naziv, txtRoba.Text)) return true;
             if (!Pomocna.AreEqual(objekt.TrgovackiNaziv, txtRoba01.Text)) return true;
@@ -703,16 +710,22 @@ namespace Norlero
                         objekti.Add(objekt);
                     }
                     else
+                    {
                         objekt = null;
+                        return false;
+                    }
                 }
                 else
                     service.Update(objekt, roba, Main.Korisnik.KorisnikId);
+                updateFailed = false;
                 return true;
             }
             catch (Exception ex)
             {
                 if (insert)
                     objekt = null;
+                else
+                    updateFailed = true;
                 error = Pomocna.Error(ex, "roba", String.Empty);
                 return false;
             }
