@@ -37,6 +37,10 @@ namespace Norlero
         StatusDokumentaService service = new StatusDokumentaService();
 
         Data01.StatusDokumenta status;
+        string staraOznaka;
+        string stariOpis;
+        bool staraOtvorena;
+        bool staraZatvorena;
 
         List<StatusDokumenta> statusi = new List<StatusDokumenta>();
 
@@ -403,7 +407,7 @@ namespace Norlero
 
                     // The selection is moved to the clicked row here. For a key press, index is
                     // -1, which clears the selection.
-                    if (gridChange)
+                    if (gridChange && index >= 0)
                     {
                         this.grid001.SelectedIndex = index;
                     }
@@ -646,6 +650,7 @@ namespace Norlero
                     else
                     {
                         status = null;
+                        return false;
                     }
                 }
                 else
@@ -658,6 +663,13 @@ namespace Norlero
                 if (this.insert)
                 {
                     status = null;
+                }
+                else
+                {
+                    this.status.Oznaka = staraOznaka;
+                    this.status.Opis = stariOpis;
+                    this.status.Otvorena = staraOtvorena;
+                    this.status.Zatvorena = staraZatvorena;
                 }
 
                 error = PomocniLibrary.Pomocna.Error(exc, "status dokumenta", string.Empty);
@@ -694,6 +706,10 @@ namespace Norlero
             else
             {
                 this.insert = false;
+                staraOznaka = this.status.Oznaka;
+                stariOpis = this.status.Opis;
+                staraOtvorena = this.status.Otvorena;
+                staraZatvorena = this.status.Zatvorena;
             }
 
             this.status.Oznaka = this.txtOznaka.Text;
