@@ -31,6 +31,8 @@ namespace Norlero
         private bool canRunUspjeh = false;
         private bool save001 = false;
         private bool delete001 = false;
+        private string staraOznaka;
+        private string stariNaziv;
 
         private BackgroundWorker bw = new BackgroundWorker();
         private List<Data01.StatusRobe> objekti = new List<Data01.StatusRobe>();
@@ -367,7 +369,7 @@ namespace Norlero
                 if (result == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && selectedIndex >= 0)
                     {
                         grid001.SelectedIndex = selectedIndex;
                     }
@@ -563,15 +565,15 @@ namespace Norlero
                 // new, unsaved entry.
                 if (insert)
                 {
-                    int id = 0;
                     if (service.Insert(objekt))
                     {
-                        objekt.StatusRobeId = id;
                         objekti.Insert(0, objekt);
                     }
                     else
                     {
                         objekt = null;
+                        error = "Spremanje smjera robe nije uspjelo.";
+                        return false;
                     }
                 }
                 else
@@ -585,6 +587,11 @@ namespace Norlero
                 if (insert)
                 {
                     objekt = null;
+                }
+                else
+                {
+                    objekt.Oznaka = staraOznaka;
+                    objekt.Naziv = stariNaziv;
                 }
                 error = PomocniLibrary.Pomocna.Error(ex, "smjer robe", "");
                 return false;
@@ -605,6 +612,8 @@ namespace Norlero
             else
             {
                 insert = false;
+                staraOznaka = objekt.Oznaka;
+                stariNaziv = objekt.Naziv;
             }
             objekt.Oznaka = txtOznaka.Text;
             objekt.Naziv = txtNaziv.Text;

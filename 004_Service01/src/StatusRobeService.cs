@@ -18,8 +18,8 @@ namespace Service01
         }
 
         /// <summary>
-        /// Only Naziv and Oznaka are copied into a new entity; the generated id is not given back
-        /// to the caller.
+        /// Only Naziv and Oznaka are copied into a new entity; the generated id is written back
+        /// to objekt.
         /// </summary>
         public bool Insert(Data01.StatusRobe objekt)
         {
@@ -29,6 +29,7 @@ namespace Service01
             b.Oznaka = objekt.Oznaka;
             context.StatusRobes.InsertOnSubmit(b);
             context.SubmitChanges();
+            objekt.StatusRobeId = b.StatusRobeId;
 
             return true;
         }
