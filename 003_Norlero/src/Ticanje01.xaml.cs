@@ -29,6 +29,7 @@ namespace Norlero
         List<vw_Ticanje> objekti = new List<vw_Ticanje>();
         List<vw_Partner> kompanije = new List<vw_Partner>();
         vw_Ticanje objekt;
+        vw_Ticanje stari;
         bool save;
         bool delete;
         bool save01;
@@ -304,7 +305,7 @@ namespace Norlero
                     // After No the click was already handled by this check, so the clicked row is
                     // selected here; selectedIndex stays -1 for key presses, which clears the
                     // selection.
-                    if (gridChange) { grid001.SelectedIndex = selectedIndex; }
+                    if (gridChange && selectedIndex >= 0) { grid001.SelectedIndex = selectedIndex; }
                 }
                 else if (result == MessageBoxResult.Cancel) { canContinue = false; }
                 else { canContinue = Save01(); }
@@ -493,14 +494,14 @@ namespace Norlero
                     // first in the list, at index 0, which matches the row the grid shows.
                     if (service.Insert(objekt, out id)) 
                     { objekt.TicanjeId = id; objekti.Insert(0, objekt);  }
-                    else { objekt = null;}
+                    else { objekt = null; return false; }
                 }
                 else { service.Update(objekt); }
                 
 
                 return true;
             }
-            catch (Exception ex) { if (insert) { objekt = null; } error = Pomocna.Error(ex, "ticanje", String.Empty); return false; }
+            catch (Exception ex) { if (insert) { objekt = null; } else { Prepisi(stari, objekt); } error = Pomocna.Error(ex, "ticanje", String.Empty); return false; }
         }
 
         private void AfterSave()
@@ -520,14 +521,14 @@ namespace Norlero
         /// </summary>
         private void SaveObject()
         {
-            // A null objekt means a new call; a selected one is edited in place, so a failed
-            // update still leaves the edited values in the list.
+            // A null objekt means a new call; a selected one is edited in place, and a failed
+            // update puts back the values kept in stari.
             if (objekt == null)
             {
                 insert = true;
                 objekt = new vw_Ticanje();
             }
-            else { insert = false; }
+            else { insert = false; stari = new vw_Ticanje(); Prepisi(objekt, stari); }
 
             objekt.Broj = txtBroj.Text;
             objekt.Brod = txtBrod.Text.EmptyToNull();
@@ -550,6 +551,18 @@ namespace Norlero
 
             if (objekt.DatumOdlaska.HasValue) { objekt.VrijemeOdlaska = timeVrijemeOdlaska.GetTimeSpan(); }
             else { objekt.VrijemeOdlaska = null; }
+        }
+
+        private void Prepisi(vw_Ticanje iz, vw_Ticanje u)
+        {
+            u.Broj = iz.Broj;
+            u.Brod = iz.Brod;
+            u.BrodarId = iz.BrodarId;
+            u.Naziv = iz.Naziv;
+            u.DatumDolaska = iz.DatumDolaska;
+            u.DatumOdlaska = iz.DatumOdlaska;
+            u.VrijemeDolaska = iz.VrijemeDolaska;
+            u.VrijemeOdlaska = iz.VrijemeOdlaska;
         }
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
