@@ -64,6 +64,8 @@ namespace Norlero
         /// shows the success state, so it runs once whichever side finishes last.
         /// </summary>
         private bool canRunUspjeh = false;
+        private string staraOznaka;
+        private string stariNaziv;
 
         List<Data01.VrstaPakiranja> objekti = new List<Data01.VrstaPakiranja>();
 
@@ -466,7 +468,11 @@ namespace Norlero
                         objekt.VrstaPakiranjaId = id;
                         objekti.Insert(0, objekt);
                     }
-                    else objekt = null;
+                    else
+                    {
+                        objekt = null;
+                        return false;
+                    }
                 }
                 else service.Update(objekt);
                 return true;
@@ -474,6 +480,11 @@ namespace Norlero
             catch (Exception exc)
             {
                 if (insert) objekt = null;
+                else
+                {
+                    objekt.Oznaka = staraOznaka;
+                    objekt.Naziv = stariNaziv;
+                }
                 error = Pomocna.Error(exc, "vrsta pakiranja", "");
                 return false;
             }
@@ -490,7 +501,12 @@ namespace Norlero
                 insert = true;
                 objekt = new Data01.VrstaPakiranja();
             }
-            else insert = false;
+            else
+            {
+                insert = false;
+                staraOznaka = objekt.Oznaka;
+                stariNaziv = objekt.Naziv;
+            }
             objekt.Oznaka = this.txtOznaka1.Text;
             objekt.Naziv = this.txtNaziv1.Text;
         }
