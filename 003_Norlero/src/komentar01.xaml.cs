@@ -251,6 +251,11 @@ namespace Norlero
                     {
                         SaveMyObjekt();
                     }
+                    else
+                    {
+                        error = "Komentari nisu spremljeni.";
+                        return false;
+                    }
                 }
             }
             catch (Exception p)
