@@ -365,7 +365,7 @@ namespace Norlero
                 if (result == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && nextSelectedIndex >= 0)
                     {
                         grid001.SelectedIndex = nextSelectedIndex;
                     }
@@ -750,6 +750,7 @@ namespace Norlero
                 btnSave.Content = "Spremi";
                 ClearTextBoxes();
                 grid001.SelectedItem = null;
+                gridPrintPrava.ItemsSource = null;
                 gridNaziv.Visibility = Visibility.Visible;
                 cmbPrava.Focus();
                 txtPassword.Text = service.GeneratePassword();
@@ -765,6 +766,9 @@ namespace Norlero
         {
             cmbPrava.Text = string.Empty;
             btnKompanija.Empty();
+            btnGP.Empty();
+            chReferentPoslovnogSubjekta.IsChecked = false;
+            chReferentPoslovnogSubjekta.IsEnabled = true;
             txtIme.Text = string.Empty;
             txtOIB.Text = string.Empty;
             txtOpisFunkcije.Text = string.Empty;
