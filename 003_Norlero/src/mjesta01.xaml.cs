@@ -24,6 +24,10 @@ namespace Norlero
 
 
         private vw_Mjesto mjesto01;
+        private int staraDrzavaId;
+        private string staraOznaka;
+        private string stariNaziv;
+        private string stariNaziv01;
 
         private Mjesto mjesto;
 
@@ -652,6 +656,7 @@ namespace Norlero
                     else
                     {
                         mjesto01 = null;
+                        return false;
                     }
                 }
                 else
@@ -669,6 +674,13 @@ namespace Norlero
                 if (this.insert)
                 {
                     this.mjesto01 = null;
+                }
+                else
+                {
+                    this.mjesto01.DrzavaId = staraDrzavaId;
+                    this.mjesto01.Oznaka = staraOznaka;
+                    this.mjesto01.Naziv = stariNaziv;
+                    this.mjesto01.Naziv01 = stariNaziv01;
                 }
 
                 error = Pomocna.Error(mess, "mjesto", "");
@@ -705,6 +717,10 @@ namespace Norlero
             else
             {
                 this.insert = false;
+                staraDrzavaId = this.mjesto01.DrzavaId;
+                staraOznaka = this.mjesto01.Oznaka;
+                stariNaziv = this.mjesto01.Naziv;
+                stariNaziv01 = this.mjesto01.Naziv01;
                 this.mjesto = new Mjesto();
                 this.mjesto.MjestoId = this.mjesto01.MjestoId;
             }
