@@ -25,6 +25,7 @@ namespace Norlero
         private BackgroundWorker bw = new BackgroundWorker();
         BusyWindow busyWindow = new BusyWindow(false, false);
         bool save = false;
+        bool unsavedEdits = false;
         bool canRunUspjeh = false;
         public bool Binded { get; set; }
 
@@ -292,6 +293,11 @@ namespace Norlero
                 return true;
             }
 
+            if (unsavedEdits)
+            {
+                return true;
+            }
+
             if (Pomocna.AreEqual(kompanija.Naziv, txtNaziv.Text) == false)
             {
                 return true;
@@ -548,6 +554,7 @@ namespace Norlero
             // return a real outcome.
             busyWindow.ShowDialog();
 
+            unsavedEdits = !save;
             return save;
         }
     }
