@@ -223,6 +223,11 @@ namespace Norlero
         /// </summary>
         void Admin_Loaded(object sender, RoutedEventArgs e)
         {
+            if (this.bw.IsBusy)
+            {
+                return;
+            }
+
             this.Cursor = System.Windows.Input.Cursors.Wait;
 
             if (this.grid.Children.Count > 1)
