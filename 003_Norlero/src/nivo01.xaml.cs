@@ -13,6 +13,9 @@ namespace Norlero
     {
         public bool Binded { get; set; }
         private Data01.Nivo1 nivo1;
+        private string staraOznaka;
+        private string stariNaziv;
+        private string stariOpis;
         /// <summary>
         /// Each Nivo01 instance keeps its own service objects for its whole lifetime.
         /// </summary>
@@ -379,7 +382,7 @@ namespace Norlero
                 if (result == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && selectedIndex >= 0)
                     {
                         // The mouse event itself is not handled, but the selection is set directly
                         // to the clicked row after discarding changes.
@@ -616,6 +619,8 @@ namespace Norlero
                     else
                     {
                         this.nivo1 = null;
+                        error = "Spremanje nivoa nije uspjelo.";
+                        return false;
                     }
                 }
                 else
@@ -632,6 +637,12 @@ namespace Norlero
                     // The failed new entity is dropped, so the next save attempt inserts again
                     // instead of updating.
                     this.nivo1 = null;
+                }
+                else
+                {
+                    this.nivo1.Oznaka = staraOznaka;
+                    this.nivo1.Naziv = stariNaziv;
+                    this.nivo1.Opis = stariOpis;
                 }
                 error = PomocniLibrary.Pomocna.Error(ex, "nivo 1", "");
                 return false;
@@ -652,6 +663,9 @@ namespace Norlero
             else
             {
                 this.insert = false;
+                staraOznaka = this.nivo1.Oznaka;
+                stariNaziv = this.nivo1.Naziv;
+                stariOpis = this.nivo1.Opis;
             }
             this.nivo1.Oznaka = this.txtOznaka1.Text;
             this.nivo1.Naziv = this.txtNaziv1.Text;
