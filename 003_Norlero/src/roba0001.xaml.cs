@@ -52,8 +52,8 @@ namespace Norlero
 
             this.objekti = objekti;
 
-            // With a null list no snapshot is taken. In that case IsKompanijaChanged would throw
-            // on close, and the error would be shown by BeforeChange.
+            // With a null list no snapshot is taken. In that case IsKompanijaChanged reports no
+            // changes on close.
             if (objekti != null)
             {
                 Clone();
@@ -376,6 +376,10 @@ namespace Norlero
             // Rows are matched by RobaId, and a missing snapshot row counts as a change. Volumen
             // is not compared, so editing only that value raises no prompt. IsChecked must be
             // non-null on both sides.
+            if (objekti == null)
+            {
+                return false;
+            }
             foreach (var objekt in objekti)
             {
                 var objekt01 = objekti01.FirstOrDefault(n => n.RobaId == objekt.RobaId);
@@ -400,7 +404,7 @@ namespace Norlero
         /// <summary>
         /// This takes a snapshot of the editable rows to compare against for unsaved changes. It is
         /// rebuilt after every successful save, so the new state becomes the baseline. Volumen is
-        /// not copied.
+        /// copied but not compared.
         /// </summary>
         void Clone()
         {
@@ -421,6 +425,7 @@ namespace Norlero
                 objekt.RobaId = item.RobaId;
                 objekt.TrgovackiNaziv = item.TrgovackiNaziv;
                 objekt.VrstaPakiranjaNaziv = item.VrstaPakiranjaNaziv;
+                objekt.Volumen = item.Volumen;
                 objekti01.Add(objekt);
             }
         }
@@ -444,6 +449,7 @@ namespace Norlero
                 objekt.RobaId = item.RobaId;
                 objekt.TrgovackiNaziv = item.TrgovackiNaziv;
                 objekt.VrstaPakiranjaNaziv = item.VrstaPakiranjaNaziv;
+                objekt.Volumen = item.Volumen;
                 objekti.Add(objekt);
             }
         }
