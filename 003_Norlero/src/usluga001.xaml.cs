@@ -347,6 +347,11 @@ namespace Norlero
                     {
                         SaveMyObjekt();
                     }
+                    else
+                    {
+                        error = "Dodatne usluge nisu spremljene.";
+                        return false;
+                    }
                 }
             }
             catch (Exception p)
