@@ -24,6 +24,8 @@ namespace Norlero
     {
         public bool Binded { get; set; }
         private Usluga usluga = null;
+        private string staraOznaka;
+        private string stariOpis;
         private UslugaService service = new UslugaService();
         private BackgroundWorker bw = new BackgroundWorker();
         private BusyWindow busyWindow = new BusyWindow(false,false);
@@ -335,7 +337,7 @@ namespace Norlero
                 if (res == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && index >= 0)
                     {
                         grid001.SelectedIndex = index;
                     }
@@ -522,6 +524,7 @@ namespace Norlero
                         // After a failed insert, usluga returns to null, so the screen stays in
                         // new-entry mode and the next save tries to insert again.
                         usluga = null;
+                        return false;
                     }
                 }
                 else
@@ -534,6 +537,11 @@ namespace Norlero
                 if (insert)
                 {
                     usluga = null;
+                }
+                else
+                {
+                    usluga.Oznaka = staraOznaka;
+                    usluga.Opis = stariOpis;
                 }
                 error = Pomocna.Error(ex, "usluga", "");
                 return false;
@@ -568,6 +576,8 @@ namespace Norlero
             else
             {
                 insert = false;
+                staraOznaka = usluga.Oznaka;
+                stariOpis = usluga.Opis;
             }
             usluga.Oznaka = txtOznaka.Text;
             usluga.Opis = txtOpis.Text;
