@@ -316,23 +316,23 @@ namespace Service01
 
             if (klijentId.HasValue && grupaPlatiteljaId.HasValue)
             {
-                upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.NaruciteljId == klijentId.Value && n.GrupaPlatiteljaId == grupaPlatiteljaId.Value).Take(3000).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
+                upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.NaruciteljId == klijentId.Value && n.GrupaPlatiteljaId == grupaPlatiteljaId.Value).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme).Take(3000);
             }
             else
             {
                 if (klijentId.HasValue)
                 {
-                    upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.NaruciteljId == klijentId.Value).Take(3000).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
+                    upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.NaruciteljId == klijentId.Value).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme).Take(3000);
                 }
                 else
                 {
                     if (grupaPlatiteljaId.HasValue)
                     {
-                        upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.GrupaPlatiteljaId == grupaPlatiteljaId.Value).Take(3000).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
+                        upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.GrupaPlatiteljaId == grupaPlatiteljaId.Value).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme).Take(3000);
                     }
                     else
                     {
-                        upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01).Take(3000).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
+                        upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme).Take(3000);
                     }
                 }
             }
@@ -813,6 +813,7 @@ namespace Service01
                         int broj;
                         DokumentBroj data = new DokumentBroj();
                         data.DokumentId = dokumentId;
+                        data.godina = DateTime.Now.Year;
                         InsertDokumentBroj(data, out broj);
                         objekt.Broj = broj;
                         objekt.Datum = DateTime.Now;
