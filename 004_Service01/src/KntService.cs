@@ -324,6 +324,7 @@ namespace Service01
             // Every goods row of the container is deleted first, so afterwards the container holds
             // exactly the one goods row built below.
             IQueryable<DispozicijaRobaKNT> robe = context.DispozicijaRobaKNTs.Where(n => n.KNT_Id == objekt01.KNT_Id);
+            List<DispozicijaRobaKNT> stareRobe = robe.ToList();
             context.DispozicijaRobaKNTs.DeleteAllOnSubmit(robe);
             context.SubmitChanges();
 
@@ -345,6 +346,7 @@ namespace Service01
             List<DispozicijaRobaKNT> listaRoba = robe.ToList();
             if (novo == null)
                 listaRoba.Add(roba001);
+            listaRoba.AddRange(stareRobe);
 
             // Goods totals are recomputed after the container's rows change, because UpdateRoba
             // sums every container row for that goods.
@@ -429,8 +431,12 @@ namespace Service01
                         // Goods rows go first so the container row is no longer referenced when it
                         // is deleted.
                         IQueryable<DispozicijaRobaKNT> robe = context.DispozicijaRobaKNTs.Where(n => n.KNT_Id == objektId);
+                        List<DispozicijaRobaKNT> obrisaneRobe = robe.ToList();
                         context.DispozicijaRobaKNTs.DeleteAllOnSubmit(robe);
                         context.SubmitChanges();
+
+                        foreach (DispozicijaRobaKNT stavka in obrisaneRobe)
+                            UpdateRoba(stavka.RobaId, korisnikId);
 
                         DispozicijaKNT objekt = context.DispozicijaKNTs.FirstOrDefault(n => n.KNT_Id == objektId);
                         context.DispozicijaKNTs.DeleteOnSubmit(objekt);
@@ -471,6 +477,8 @@ namespace Service01
                 brojevi = context.vw_PredmetDispozicijaKNTBrojs.Where(p => p.PredmetId == predmetId.Value).OrderBy(p => p.Knt_Id);
             else if (!string.IsNullOrWhiteSpace(broj))
                 brojevi = context.vw_PredmetDispozicijaKNTBrojs.Where(p => p.Broj.ToUpper().StartsWith(broj.ToUpper())).OrderBy(p => p.Knt_Id);
+            else
+                brojevi = context.vw_PredmetDispozicijaKNTBrojs.OrderBy(p => p.Knt_Id);
 
             // Rows are joined on container number, and Distinct collapses duplicates from several
             // matching numbers.
