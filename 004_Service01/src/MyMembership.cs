@@ -119,7 +119,15 @@ namespace Service01
                     if (!CreateUser(korisnik, out username, out password, out user))
                         return false;
 
-                    InsertKorisnik(korisnik, null, username, password, user);
+                    try
+                    {
+                        InsertKorisnik(korisnik, null, username, password, user);
+                    }
+                    catch
+                    {
+                        Membership.DeleteUser(user.UserName);
+                        throw;
+                    }
                     return true;
                 }
                 catch (Exception ex)
@@ -253,16 +261,22 @@ namespace Service01
                                     error = "Korisnik " + korisnik.UserName + " već postoji.";
                                     return false;
                                 }
-                                Membership.DeleteUser(user.UserName);
+                                MembershipUser oldUser = user;
                                 string username;
                                 if (!CreateUser(korisnik, out username, out password01, out user))
                                     return false;
-                                InsertKorisnik(korisnik, null, username, password01, user);
+                                Korisnik renamed = context.Korisniks.FirstOrDefault(n => n.KorisnikId == korisnik.KorisnikId);
+                                renamed.UserId = (Guid)user.ProviderUserKey;
+                                UpdateKorisnik(korisnik, null);
+                                Membership.DeleteUser(oldUser.UserName);
+                                korisnik.UserId = renamed.UserId;
+                                korisnik.UserName = username;
+                                korisnik.Password = password01;
                                 return true;
                             }
                             else
                             {
-                                if (user.GetPassword() != korisnik.Password)
+                                if (!string.IsNullOrEmpty(korisnik.Password) && user.GetPassword() != korisnik.Password)
                                 {
                                     user.ChangePassword(user.GetPassword(), korisnik.Password);
                                 }
@@ -339,6 +353,11 @@ namespace Service01
                 if (user == null)
                     return false;
                 string temporaryPassword = user.GetPassword();
+                if (password != temporaryPassword)
+                {
+                    error = "Niste upisali ispravnu postojeću lozinku.";
+                    return false;
+                }
                 user.ChangePassword(temporaryPassword, new_password);
                 return true;
             }
