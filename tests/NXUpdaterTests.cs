@@ -21,6 +21,10 @@ namespace Tests
 
             Assert.Equal("new", File.ReadAllText(Path.Combine(to, "Dispozicija.exe")));
             Assert.Equal("report", File.ReadAllText(Path.Combine(to, "Reports", "Print.rpt")));
+
+            Directory.Delete(Path.Combine(to, "Reports"), true);
+            File.WriteAllText(Path.Combine(to, "Reports"), "a file in the way");
+            Assert.ThrowsAny<IOException>(() => NXUpdater.Program.CopyAllFiles(from, to));
             Directory.Delete(root, true);
         }
     }

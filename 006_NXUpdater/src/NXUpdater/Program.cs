@@ -26,7 +26,7 @@ namespace NXUpdater
                     string arg = string.Empty;
                     foreach (var ar in args)
                     {
-                        arg += ar;    
+                        arg += (arg.Length > 0 ? " " : string.Empty) + ar;    
                     }
                     string[] argTokens = arg.Split(';');
 
@@ -161,6 +161,7 @@ namespace NXUpdater
                 Console.WriteLine("Došlo je do pogreške... Updater će se zatvoriti...");
                 Thread.Sleep(2000);
                 Application.Exit();
+                throw;
             }
         }
 
