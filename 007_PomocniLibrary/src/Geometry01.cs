@@ -280,6 +280,12 @@ namespace PomocniLibrary
                // Atan returns values only in the range -90 to 90 degrees, so from k alone this
                // cannot tell which way the line points.
                angle = Pomocna.GetAngleInDegrees(Math.Atan(k));
+               // The X order of the points gives the direction, so the angle is turned by 180
+               // degrees when p2 lies to the left of p1.
+               if (p2.X < p1.X)
+               {
+                   angle = angle > 0 ? angle - 180 : angle + 180;
+               }
            }
 
            return angle;
