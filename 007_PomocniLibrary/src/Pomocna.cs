@@ -413,9 +413,9 @@ namespace PomocniLibrary
 
         static public double GetAngleInDegrees01(double height, double width)
         {
-            // This passes height and width to the length/radius overload, so the result is
-            // height/width converted to degrees.
-            return GetAngleInDegrees(GetAngleInRadians(height, width));
+            // The radius is derived from height and width, and the arc's central angle is
+            // returned in degrees.
+            return GetAngleInDegrees(GetAngleInRadians01(height, width, GetArcRadius(height, width)));
         }
 
         static public void GetArcRadiusAndLength(double height, double width, ref int radius, ref int length)
@@ -634,15 +634,16 @@ namespace PomocniLibrary
             return (bool)m1 == (bool)m2;
         }
 
+        static private readonly Random bojaRandom = new Random();
+
         static public string GenerateBoja(List<string> boje)
         {
-            // A new Random on each call is seeded from the clock, so quick repeated calls,
-            // including the retry recursion, can give the same bytes again.
-            Random rand = new Random();
-
+            // One shared Random is used, so repeated calls, including the retry recursion,
+            // continue its sequence instead of reseeding from the clock.
             byte[] b = new byte[3];
             
-            rand.NextBytes(b);
+            lock (bojaRandom)
+                bojaRandom.NextBytes(b);
             
             // The result is an ARGB hex string with alpha always FF. The method recurses until the
             // colour is not already in the list.
