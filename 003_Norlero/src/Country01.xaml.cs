@@ -324,7 +324,7 @@ namespace Norlero
                 if (answ == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && selectedIndex >= 0)
                         grid001.SelectedIndex = selectedIndex;
                     return;
                 }

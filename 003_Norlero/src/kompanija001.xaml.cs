@@ -335,7 +335,7 @@ namespace Norlero
                 if (result == MessageBoxResult.No)
                 {
                     canContinue = true;
-                    if (gridChange)
+                    if (gridChange && index >= 0)
                         grid001.SelectedIndex = index;
                     return;
                 }
