@@ -19,6 +19,8 @@ namespace Norlero
     {
         public RoutedEventHandler MyEvent;
         private Drzava country;
+        private string staraOznaka;
+        private string stariNaziv;
         #region Variable
         public bool Binded { get; set; }
         private DrzavaService service = new DrzavaService();
@@ -471,14 +473,17 @@ namespace Norlero
                     int obj = 0;
                     // On success the new id is stored and the country is put at the top of the
                     // list. If Insert returns false, country becomes null so the form is treated
-                    // as unsaved new input again, yet the method still reports success.
+                    // as unsaved new input again, and the method reports failure.
                     if (service.Insert(country, out obj))
                     {
                         country.DrzavaId = obj;
                         objekti.Insert(0, country);
                     }
                     else
+                    {
                         country = null;
+                        return false;
+                    }
                 }
                 //if country is already inserted (UPDATE)
                 else
@@ -493,6 +498,11 @@ namespace Norlero
                 // boxes.
                 if (insert)
                     country = null;
+                else
+                {
+                    country.Oznaka = staraOznaka;
+                    country.Naziv = stariNaziv;
+                }
                 error = Pomocna.Error(ex, "država", string.Empty);
                 return false;
             }
@@ -521,7 +531,12 @@ namespace Norlero
                 insert = true;
                 country = new Drzava();
             }
-            else insert = false;
+            else
+            {
+                insert = false;
+                staraOznaka = country.Oznaka;
+                stariNaziv = country.Naziv;
+            }
             country.Oznaka = txtOznaka.Text;
             country.Naziv = txtNaziv.Text;
         }

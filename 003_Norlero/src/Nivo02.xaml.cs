@@ -32,6 +32,9 @@ namespace Norlero
         /// The entry being edited; null means a new, not yet saved entry is being typed in.
         /// </summary>
         private Nivo2 nivo;
+        private string staraOznaka;
+        private string stariNaziv;
+        private string stariOpis;
 
         private BackgroundWorker bw = new BackgroundWorker();
         private BusyWindow busyWindow = new BusyWindow(false, false);
@@ -615,6 +618,7 @@ namespace Norlero
                     {
                         // A refused insert clears the entry, so the form counts as new again.
                         nivo = null;
+                        return false;
                     }
                 }
                 else
@@ -630,6 +634,12 @@ namespace Norlero
                 // another insert.
                 if (insert)
                     nivo = null;
+                else
+                {
+                    nivo.Oznaka = staraOznaka;
+                    nivo.Naziv = stariNaziv;
+                    nivo.Opis = stariOpis;
+                }
 
                 error = PomocniLibrary.Pomocna.Error(ex, "nivo 2", "");
                 return false;
@@ -650,6 +660,9 @@ namespace Norlero
             else
             {
                 insert = false;
+                staraOznaka = nivo.Oznaka;
+                stariNaziv = nivo.Naziv;
+                stariOpis = nivo.Opis;
             }
 
             nivo.Oznaka = txtOznaka.Text;

@@ -22,6 +22,10 @@ namespace Norlero
         private BackgroundWorker bw = new BackgroundWorker();
         private BusyWindow busyWindow = new BusyWindow(false,false);
         private Ugovor objekt;
+        private string stariBroj;
+        private string stariOpis;
+        private DateTime stariDatumPocetni;
+        private DateTime? stariDatumZavrsni;
         private bool empty = true;
         private bool save;
         private bool delete;
@@ -556,7 +560,10 @@ namespace Norlero
                         objekti.Insert(0, objekt);
                     }
                     else
+                    {
                         this.objekt = null;
+                        return false;
+                    }
 
                 }
                 else
@@ -569,6 +576,13 @@ namespace Norlero
             {
                 if (insert)
                     this.objekt = null;
+                else
+                {
+                    objekt.Broj = stariBroj;
+                    objekt.Opis = stariOpis;
+                    objekt.DatumPocetni = stariDatumPocetni;
+                    objekt.DatumZavrsni = stariDatumZavrsni;
+                }
                 error = Pomocna.Error(ex, "ugovor", string.Empty);
                 return false;
             }
@@ -582,7 +596,13 @@ namespace Norlero
                 objekt = new Ugovor();
             }
             else
+            {
                 insert = false;
+                stariBroj = objekt.Broj;
+                stariOpis = objekt.Opis;
+                stariDatumPocetni = objekt.DatumPocetni;
+                stariDatumZavrsni = objekt.DatumZavrsni;
+            }
 
             objekt.Broj = txtBroj.Text;
             objekt.Opis = txtOpis.Text;
