@@ -1846,16 +1846,16 @@ namespace Norlero
         #region Save0
         private bool Save(ref string error)
         {
-            bool duplikat = false;
+            bool brojProsao = false;
 
             try
             {
                 // The year and number passed here are the values from the last load or save. The
                 // new ones are inside objekt. After success, the local copies are moved forward so
                 // the next save and any number release use the stored values.
-                if (!service.Update(Main.Korisnik.KorisnikId, this.objekt, godina, this.broj, out duplikat, ref error))
+                if (!service.Update(Main.Korisnik.KorisnikId, this.objekt, godina, this.broj, out brojProsao, ref error))
                 {
-                    if (!duplikat)
+                    if (!brojProsao)
                         error = "Već postoji dokument sa istim brojem.";
                     else
                         if (String.IsNullOrWhiteSpace(error))
