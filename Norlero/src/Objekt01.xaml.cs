@@ -1322,7 +1322,7 @@ namespace Norlero
             {
                 // Case status 1 means open. Any other status counts as closed. A case not found in
                 // predmeti throws inside the try and is treated as not closed.
-                if (this.predmeti.FirstOrDefault(m => m.PredmetId == objekt.PredmetId).Status == 1)
+                if (this.predmeti.FirstOrDefault(m => m.PredmetId == objekt.PredmetId).Status == (int)Main.StatusPredmeta.Otvoren)
                     return false;
 
                 return true;
@@ -2567,7 +2567,7 @@ namespace Norlero
                 Data01.vw_Predmet item11 = predmetService.GetByID(objekt.PredmetId);
 
                 // A case with status 2 blocks reopening.
-                if (item11.Status == 2)
+                if (item11.Status == (int)Main.StatusPredmeta.Zatvoren)
                 {
                     Xceed.Wpf.Toolkit.MessageBox.Show("Nije moguće otvoriti dispoziciju jer je predmet zatvoren!", "Dispozicija", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;

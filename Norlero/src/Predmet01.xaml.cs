@@ -267,7 +267,7 @@ namespace Norlero
             txtBroj.Text = predmet.Broj;
             txtOpis.Text = predmet.Opis;
 
-            if (predmet.Status == 1)
+            if (predmet.Status == (int)Main.StatusPredmeta.Otvoren)
             {
                 btnClose.Content = "Zatvori predmet";
             }
@@ -614,12 +614,12 @@ namespace Norlero
             // closed (2), and open is 1.
             if (txtStatus.Text == Main.StatusPredmeta.Otvoren.ToString())
             {
-                predmet.Status = 1;
+                predmet.Status = (int)Main.StatusPredmeta.Otvoren;
                 predmet.Status01 = Main.StatusPredmeta.Otvoren.ToString();
             }
             else
             {
-                predmet.Status = 2;
+                predmet.Status = (int)Main.StatusPredmeta.Zatvoren;
                 predmet.Status01 = Main.StatusPredmeta.Zatvoren.ToString();
             }
         }
