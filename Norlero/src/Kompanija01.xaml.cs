@@ -804,7 +804,7 @@ namespace Norlero
 
             if (!string.IsNullOrWhiteSpace(txtOIB.Text))
             {
-                this.kompanija.OIB = Convert.ToDecimal(txtOIB.Text.ToString());
+                this.kompanija.OIB = Convert.ToDecimal(txtOIB.Text);
             }
             else
                 this.kompanija.OIB = null;

@@ -498,7 +498,7 @@ namespace Norlero
             {
                 // Validacija has already passed the OIB check, so this conversion is expected to
                 // succeed.
-                kompanija.OIB = Convert.ToDecimal(txtOIB.Text.ToString());
+                kompanija.OIB = Convert.ToDecimal(txtOIB.Text);
             }
             else
             {
