@@ -2564,10 +2564,10 @@ namespace Norlero
             else
             {
                 Service01.PredmetService predmetService = new Service01.PredmetService();
-                Data01.vw_Predmet item11 = predmetService.GetByID(objekt.PredmetId);
+                Data01.vw_Predmet predmet = predmetService.GetByID(objekt.PredmetId);
 
                 // A case with status 2 blocks reopening.
-                if (item11.Status == (int)Main.StatusPredmeta.Zatvoren)
+                if (predmet.Status == (int)Main.StatusPredmeta.Zatvoren)
                 {
                     Xceed.Wpf.Toolkit.MessageBox.Show("Nije moguće otvoriti dispoziciju jer je predmet zatvoren!", "Dispozicija", MessageBoxButton.OK, MessageBoxImage.Warning);
                     return;

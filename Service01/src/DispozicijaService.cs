@@ -992,8 +992,8 @@ namespace Service01
                                     broj_prosao = false;
                                     return false;
                                 }
-                                var ctezUobr = context.Dispozicijas.FirstOrDefault(n => n.DokumentId == objekt.DokumentId && n.godina == objekt.Datum.Year && n.Broj == objekt.Broj);
-                                if (ctezUobr != null)
+                                var istiBroj = context.Dispozicijas.FirstOrDefault(n => n.DokumentId == objekt.DokumentId && n.godina == objekt.Datum.Year && n.Broj == objekt.Broj);
+                                if (istiBroj != null)
                                 {
                                     broj_prosao = false;
                                     return false;
@@ -1014,8 +1014,8 @@ namespace Service01
                                     return false;
                                 }
 
-                                var ctezUobr = context.Dispozicijas.FirstOrDefault(n => n.DokumentId == objekt.DokumentId && n.godina == objekt.Datum.Year && n.Broj == objekt.Broj);
-                                if (ctezUobr != null)
+                                var istiBroj = context.Dispozicijas.FirstOrDefault(n => n.DokumentId == objekt.DokumentId && n.godina == objekt.Datum.Year && n.Broj == objekt.Broj);
+                                if (istiBroj != null)
                                 {
                                     broj_prosao = false;
                                     return false;

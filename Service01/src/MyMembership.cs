@@ -31,8 +31,8 @@ namespace Service01
     {
         public string Decrypt01(string password)
         {
-            SqlMembershipProvider01 zahtjevTrajanjeprovider = new SqlMembershipProvider01();
-            return zahtjevTrajanjeprovider.Decrypt01(password);
+            SqlMembershipProvider01 provider = new SqlMembershipProvider01();
+            return provider.Decrypt01(password);
         }
 
         #region Properties/Fields
@@ -70,7 +70,7 @@ namespace Service01
         {
             List<vw_Korisnik> korisniks = context.vw_Korisniks.OrderBy(n => n.Prezime).ThenBy(n => n.Ime).ToList();
 
-            MyMembership get_list_decrypter = new MyMembership();
+            MyMembership decrypter = new MyMembership();
 
             using (WelvetiaDataContext outer_context = new WelvetiaDataContext())
             {
@@ -82,7 +82,7 @@ namespace Service01
                     {
                         if (myMembership.UserId== myKorisnik.UserId)
                         {
-                            string s_password = get_list_decrypter.Decrypt01(myMembership.Password);
+                            string s_password = decrypter.Decrypt01(myMembership.Password);
                             myKorisnik.Password = s_password;
                         }
                     }
