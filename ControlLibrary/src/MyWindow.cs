@@ -1059,8 +1059,7 @@ namespace ControlLibrary
                     }
                     else
                     {
-                        FrameworkElement fe = (FrameworkElement)mea.OriginalSource;
-                        DataGridCell cell = fe.Parent as DataGridCell ?? fe.GetVisualParent<DataGridCell>();
+                        DataGridCell cell = ((FrameworkElement)mea.OriginalSource).GetVisualParent<DataGridCell>();
                         if (cell != null)
                         {
                             rowIndex = MyDataGrid.GetRowIndex(cell);
