@@ -24,6 +24,16 @@ namespace Service01
                 return null;
             return Encoding.Unicode.GetString(decryptedPassword, 16, decryptedPassword.Length - 16);
         }
+
+        public string Encrypt01(string password)
+        {
+            byte[] salt = new byte[16];
+            new RNGCryptoServiceProvider().GetBytes(salt);
+            // The membership provider's own form, which Decrypt01 reads back: 16 salt bytes, then the
+            // password in UTF-16.
+            byte[] saltedPassword = salt.Concat(Encoding.Unicode.GetBytes(password)).ToArray();
+            return Convert.ToBase64String(EncryptPassword(saltedPassword));
+        }
     }
     #endregion
 
@@ -46,8 +56,8 @@ namespace Service01
             string encryptedPassword = string.Empty;
             try
             {
-                encryptedPassword = 
-                Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
+                SqlMembershipProvider01 provider = new SqlMembershipProvider01();
+                encryptedPassword = provider.Encrypt01(password);
             }
             catch (Exception)
             { }
