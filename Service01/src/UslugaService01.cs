@@ -15,9 +15,7 @@ namespace Service01
 
         public IQueryable<vw_DodatnaUsluga> Get(int dispozicijaId)
         {
-            // dispozicijaId is not used as a filter, so rows for every order come back, sorted by
-            // order id.
-            return context.vw_DodatnaUslugas.OrderBy(n => n.DispozicijaId);
+            return context.vw_DodatnaUslugas.Where(n => n.DispozicijaId == dispozicijaId).OrderBy(n => n.DispozicijaId);
         }
 
         /// <summary>
