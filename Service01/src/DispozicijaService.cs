@@ -416,8 +416,8 @@ namespace Service01
         }
 
         /// <summary>
-        /// Year and month are tested separately. With godina 2023 and mjesec 6, March 2024 is
-        /// excluded because 3 &lt; 6. The defaults -1 disable both tests.
+        /// Dispositions from month mjesec of year godina onward: with godina 2023 and mjesec 6, March
+        /// 2024 is included and March 2023 is not. The defaults -1 disable the test.
         /// </summary>
         public List<vw_MainDispozicija> GetSveDispozicijeByMonth(int korisnikId, string mjesto01, int? klijentId, int? grupaPlatiteljaId, bool time = true, int godina = -1, int mjesec = -1)
         {
@@ -426,23 +426,23 @@ namespace Service01
 
             if (klijentId.HasValue && grupaPlatiteljaId.HasValue)
             {
-                upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.NaruciteljId == klijentId.Value && n.GrupaPlatiteljaId == grupaPlatiteljaId.Value && n.Datum.Year >= godina && n.Datum.Month >= mjesec).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
+                upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.NaruciteljId == klijentId.Value && n.GrupaPlatiteljaId == grupaPlatiteljaId.Value && (n.Datum.Year > godina || (n.Datum.Year == godina && n.Datum.Month >= mjesec))).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
             }
             else
             {
                 if (klijentId.HasValue)
                 {
-                    upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.NaruciteljId == klijentId.Value && n.Datum.Year >= godina && n.Datum.Month >= mjesec).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
+                    upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.NaruciteljId == klijentId.Value && (n.Datum.Year > godina || (n.Datum.Year == godina && n.Datum.Month >= mjesec))).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
                 }
                 else
                 {
                     if (grupaPlatiteljaId.HasValue)
                     {
-                        upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.GrupaPlatiteljaId == grupaPlatiteljaId.Value && n.Datum.Year >= godina && n.Datum.Month >= mjesec).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
+                        upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.GrupaPlatiteljaId == grupaPlatiteljaId.Value && (n.Datum.Year > godina || (n.Datum.Year == godina && n.Datum.Month >= mjesec))).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
                     }
                     else
                     {
-                        upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && n.Datum.Year >= godina && n.Datum.Month >= mjesec).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
+                        upit = context.vw_MainDispozicijas.Where(n => n.Mjesto01 == mjesto01 && (n.Datum.Year > godina || (n.Datum.Year == godina && n.Datum.Month >= mjesec))).OrderByDescending(n => n.Datum).ThenByDescending(n => n.Vrijeme);
                     }
                 }
             }
